@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class AnimateFOV : MonoBehaviour
+{
+	public float speed = 3.0f;
+	public float targetFOV = 30.0f;
+	
+	private Camera cam;
+	private float defaultFOV;
+	
+	/// <summary>
+	/// Stores the starting FOV so ZoomOut and Reset can return to it.
+	/// </summary>
+	void Start()
+	{
+		cam = GetComponent<Camera>();
+		defaultFOV = cam.fov;
+	}
+		
+	/// <summary>
+	/// Call every frame; narrows FOV by speed per second, clamped at targetFOV.
+	/// </summary>
+	public void ZoomIn()
+	{
+		float rot = 0;
+	   	rot = -1.0f * speed * Time.deltaTime;
+		
+		if(cam.fov + rot < targetFOV)
+		{
+			cam.fov = targetFOV;
+		}
+		else
+			cam.fov += (rot);
+		
+	}
+	
+	/// <summary>
+	/// Call every frame; widens FOV, clamped so it never passes the start value.
+	/// </summary>
+	public void ZoomOut()
+	{
+		float rot = 0;
+	   	rot = speed * Time.deltaTime;
+		
+		if(cam.fov + rot > defaultFOV)
+		{
+			cam.fov = defaultFOV;
+		}
+		else
+			cam.fov += (rot);
+		
+	}
+	
+	public void Reset()
+	{
+		cam.fov = defaultFOV;
+	}
+}

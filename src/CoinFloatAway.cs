@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Makes a collected coin drift off the table and vanish after five seconds.
+/// </summary>
+public class CoinFloatAway : MonoBehaviour
+{
+	float coinFloatSpeedX = 0.025f;
+		
+	void OnEnable()
+	{
+		// Kinematic and no collider, so physics cannot fight the scripted drift.
+		GetComponent<Rigidbody>().isKinematic = true;
+		GetComponent<MeshCollider>().enabled = false;
+		
+		Quaternion myRot = Quaternion.Euler(0f, 0f, 0f);
+		Vector3 myPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		
+		GameObject collectFx = (GameObject)Instantiate(cSpawner.coinRefData.pfx_prizeCollect, myPos, myRot);
+		collectFx.transform.parent = transform;
+		
+		transform.rotation = new Quaternion(90,0,0,0);
+		((Transform)transform.GetChild(0)).transform.rotation = Quaternion.identity;
+		
+		// Coins on the right drift left, keeping them over the table.
+		if(transform.position.x > 0) 
+			coinFloatSpeedX = -coinFloatSpeedX;
+			
+		// Removed five seconds after enabling, however far it has drifted.
+		Destroy(gameObject, 5.0f);
+	}
+	
+	void FixedUpdate()
+	{
+		transform.position += new Vector3(coinFloatSpeedX,gSimulation.coinFloatSpeedY,0f);
+		transform.Rotate(new Vector3(0f,10.0f,0f));
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eDialogOkClick : MonoBehaviour 
+{
+	private void OnClick()
+	{
+        cWheel.PrizeDialogClosed();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eEditorClick : MonoBehaviour {
+	
+	void OnClick()
+    {
+        cUI.SetUI(cUI.UI.playerEditor);
+    }
+}

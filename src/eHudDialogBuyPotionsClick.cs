@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eHudDialogBuyPotionsClick : MonoBehaviour {
+
+    void OnClick()
+    {
+        cShop.Purchase(cMMSDK.ItemId.Potion_1);
+    }
+}

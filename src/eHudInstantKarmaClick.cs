@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eHudInstantKarmaClick : MonoBehaviour
+{
+    void OnClick()
+    {
+        cInstantKarma.ShowInstantKarmaDialog();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eMoreCoinsRedirect : MonoBehaviour {
+
+    void OnClick()
+    {
+        cHudDialogs.RedirectToCoinShop();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eMoreGamesBtn : MonoBehaviour {
+
+	void OnClick()
+    {
+        cMixPromo.ShowMIX();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no wake-up work.
+/// </summary>
+public class eQuestCardSceneLoad : MonoBehaviour
+{
+    void Awake()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine; 
+
+public class eSkipCancel : MonoBehaviour 
+{ 
+	private void OnClick()
+	{
+		cTutorial.HideSkipDialog();
+	}
+}

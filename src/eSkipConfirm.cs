@@ -1,0 +1,10 @@
+using UnityEngine; 
+ 
+
+public class eSkipConfirm : MonoBehaviour 
+{ 
+	private void OnClick()
+	{ 
+		cTutorial.SkipTutorialExec(); 
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine; 
+
+public class eSkipTapped : MonoBehaviour 
+{
+	private void OnClick()
+	{ 
+		cTutorial.ShowSkipDialog();  
+	}
+	
+}

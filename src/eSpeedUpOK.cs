@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eSpeedUpOK : MonoBehaviour {
+	/// <summary>
+	/// Empty handler with no action.
+	/// </summary>
+	void OnClick() {
+	}
+}

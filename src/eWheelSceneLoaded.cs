@@ -1,0 +1,9 @@
+using UnityEngine; 
+
+public class eWheelSceneLoaded : MonoBehaviour 
+{
+	void Awake()
+    {
+        cWheel.OnOpen(gameObject);
+    }
+}

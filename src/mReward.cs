@@ -1,0 +1,8 @@
+/// <summary>
+/// Declared as mReward here: a quantity paired with its probability.
+/// </summary>
+public struct mReward
+{
+	public int quantity;
+	public float probability;
+}
