@@ -56,7 +56,7 @@ public class AppstateHelper : MonoBehaviour {
 	static void GameResumed() {
 		Debug.Log("game Resumed...");
 		// Analytics is re-initialised on every resume.
-		cAnalytics.Initialize();
+		cChinaAnalytics.Initialize();
 
 		if (!gPlayer.data.inTutorialMode) {
 

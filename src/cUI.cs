@@ -50,12 +50,12 @@ public static class cUI {
 		// The tutorial step is stashed before saving and scene loading. It is put back at the end
 		// only if we land on the main menu in tutorial mode.
 		gSimulation.tempTutorialId = gPlayer.data.tutorialId;
-		// Only leaving the main menu saves to the cloud. Every other switch saves locally only.
+		// Only the main menu has the table loaded, so only leaving it saves the table.
 		if (activeId == UI.mainMenu) {
 			Debug.Log("saving prefs before scene switching......." + activeId);
-			cPlayerPrefs.Save(saveToCloud: true);
+			cPlayerPrefs.Save(true);
 		} else {
-			cPlayerPrefs.Save();
+			cPlayerPrefs.Save(false);
 		}
 		// handle onclose of the current ui
 		switch(activeId) {

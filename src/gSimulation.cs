@@ -10,6 +10,7 @@ public static class gSimulation
 	public enum Platform
 	{
 		iOS,
+		Apple = iOS,
 		Google,
         Amazon,
         WP8
@@ -29,12 +30,12 @@ public static class gSimulation
     public static string       releaseVersion        = "1.0";
     public static string       buildVersion         = "1";
 
-    public static mRecipeCompleteDialogInfo recipeCompleteInfo   = null;
+    public static mRecipeCompleteDialogInfo recipeCompleteInfo;
 
     public static bool useRVSSandbox                = false;
 	public static bool useRVSLocalServer			= false;
 
-    public static mPrizeSetDialogInfo   prizeSetCompleteInfo    = null;
+    public static mPrizeSetDialogInfo   prizeSetCompleteInfo;
     public static string    supportMailTo           = "mailto:support%40coinparty.example?subject=Coin%20Party%20Support&body=%0D%0A%0D%0A%0D%0A%0D%0A**********%0D%0A_Version_%20%7C%20_OS_%20%7C%20_Platform_%20%7C%20_DID_";
     /// <summary>
     /// The platform is fixed here and chooses which store the build targets.

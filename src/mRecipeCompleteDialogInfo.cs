@@ -9,5 +9,5 @@ public struct mRecipeCompleteDialogInfo
     /// <summary>
     /// chip is 0, so a default struct reads as a chip upgrade.
     /// </summary>
-    public enum UpgradeType { chip, karma, special }
+    public enum UpgradeType { chip, karma, special, coinup = chip }
 }

@@ -1,0 +1,172 @@
+// The host: plays Unity's part for the game. It registers the scenes, opens the first one, runs the
+// frame loop and reads one command a line from standard input, printing what happened.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Program
+{
+	static readonly Assembly game = typeof(cUI).Assembly;
+
+	public static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		string scene = Scenes.Loading;
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			if (args[i] == "--data") PlayerPrefs.folder = args[i + 1];
+			else if (args[i] == "--scene") scene = args[i + 1];
+		}
+		Scenes.Register();
+		Engine.LoadScene(scene);
+		// The first frame loads what the first scene asks for; the second starts it.
+		Engine.Frame();
+		Engine.Frame();
+		string line;
+		while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			if (line.Trim().Length == 0) continue;
+			Console.WriteLine("> " + line.Trim());
+			Execute(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+		}
+		return 0;
+	}
+
+	static void Execute(string[] cmd)
+	{
+		switch (cmd[0])
+		{
+			case "frames": for (int i = int.Parse(cmd[1]); i > 0 && !Engine.quitRequested; i--) Engine.Frame(); break;
+			case "wait":
+				float until = Time.time + float.Parse(cmd[1]);
+				while (Time.time < until && !Engine.quitRequested) Engine.Frame();
+				break;
+			case "sleep":
+				DateTime end = DateTime.Now.AddSeconds(double.Parse(cmd[1]));
+				while (DateTime.Now < end && !Engine.quitRequested) { Engine.Frame(); System.Threading.Thread.Sleep(20); }
+				break;
+			case "tap":
+				Engine.mousePosition = new Vector3(float.Parse(cmd[1]), float.Parse(cmd[2]), 0);
+				if (UICamera.fallThrough != null) UICamera.fallThrough.SendMessage("OnClick");
+				Engine.Frame();
+				break;
+			case "click": Button(cmd).SendMessage("OnClick"); Engine.Frame(); break;
+			case "drag": Button(cmd.Take(2).ToArray()).SendMessage("OnDrag", new Vector2(float.Parse(cmd[2]), float.Parse(cmd[3]))); Engine.Frame(); break;
+			case "gui": Engine.guiButton = string.Join(" ", cmd.Skip(1)); Engine.Frame(); break;
+			case "trigger": Trigger(cmd[1], cmd[2]); break;
+			case "collide": Collide(cmd[1]); break;
+			case "key":
+				if (cmd[1] == "escape") Engine.keyDown = KeyCode.Escape;
+				Engine.Frame();
+				break;
+			case "pause": Engine.Pause(true); Engine.Frame(); break;
+			case "resume": Engine.Pause(false); Engine.Frame(); break;
+			case "player": PrintPlayer(cmd.Length > 1 ? cmd[1] : ""); break;
+			case "labels": PrintLabels(cmd.Length > 1 ? cmd[1] : ""); break;
+			case "screen": PrintScreen(); break;
+			default: Console.WriteLine("unknown command: " + cmd[0]); break;
+		}
+	}
+
+	static Type FindType(string name)
+	{
+		return game.GetType(name) ?? typeof(UILabel).Assembly.GetType(name) ?? throw new ArgumentException("no such type: " + name);
+	}
+
+	static GameObject Oldest(Func<GameObject, bool> match)
+	{
+		return Engine.Objects.FirstOrDefault(go => go.activeInHierarchy && match(go));
+	}
+
+	/// <summary>The active object carrying the handler (and name), else a new button with it in the open screen.</summary>
+	static GameObject Button(string[] cmd)
+	{
+		Type type = FindType(cmd[1]);
+		Dictionary<string, string> options = cmd.Skip(2).Select(o => o.Split('=', 2)).ToDictionary(o => o[0], o => o[1]);
+		string name;
+		options.TryGetValue("name", out name);
+		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name));
+		if (button == null)
+		{
+			button = new GameObject(name ?? cmd[1]);
+			string parent;
+			if (options.TryGetValue("parent", out parent)) button.transform.parent = GameObject.Find(parent).transform;
+			button.AddComponent<BoxCollider>();
+			Component handler = button.AddComponent(type);
+			foreach (KeyValuePair<string, string> o in options)
+			{
+				FieldInfo f = type.GetField(o.Key);
+				if (f != null) f.SetValue(handler, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, o.Value) : Convert.ChangeType(o.Value, f.FieldType, CultureInfo.InvariantCulture));
+			}
+		}
+		return button;
+	}
+
+	static void Trigger(string typeName, string tag)
+	{
+		Type type = FindType(typeName);
+		GameObject zone = Oldest(go => go.GetComponent(type) != null);
+		GameObject other = Oldest(go => go.tag == tag);
+		if (zone == null || other == null) { Console.WriteLine("nothing to trigger: " + (zone == null ? typeName : tag)); return; }
+		zone.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+		Engine.Frame();
+	}
+
+	static void Collide(string tag)
+	{
+		GameObject other = Oldest(go => go.tag == tag);
+		if (other == null) { Console.WriteLine("nothing tagged " + tag); return; }
+		Vector3 p = other.transform.position;
+		other.SendMessage("OnCollisionEnter", new Collision(GameObject.Find(Scenes.Table), new Vector3(p.x, 0, p.z)));
+		Engine.Frame();
+	}
+
+	static void PrintPlayer(string filter)
+	{
+		Print("data", gPlayer.data, filter);
+		Print("dataExt", gPlayer.dataExt, filter);
+	}
+
+	static void Print(string path, object value, string filter)
+	{
+		if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum || value is DateTime || value is Vector3 || value is Quaternion)
+		{
+			if (path.Contains(filter)) Console.WriteLine(path + " = " + (value ?? "null"));
+			return;
+		}
+		IList list = value as IList;
+		if (list != null)
+		{
+			for (int i = 0; i < list.Count; i++) Print(path + "[" + i + "]", list[i], filter);
+			return;
+		}
+		foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			Print(path + "." + f.Name, f.GetValue(value), filter);
+	}
+
+	static string PathOf(Transform t)
+	{
+		return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+	}
+
+	static void PrintLabels(string filter)
+	{
+		foreach (GameObject go in Engine.Objects)
+		{
+			UILabel label = go.GetComponent<UILabel>();
+			if (label != null && go.activeInHierarchy && PathOf(go.transform).Contains(filter))
+				Console.WriteLine(PathOf(go.transform) + ": " + label.text.Replace("\n", "\\n"));
+		}
+	}
+
+	static void PrintScreen()
+	{
+		Console.WriteLine("activeId: " + cUI.activeId);
+		foreach (IGrouping<string, GameObject> roots in Engine.Objects.Where(go => go.transform.parent == null && go.activeSelf).GroupBy(go => go.name))
+			Console.WriteLine("open: " + roots.Key + (roots.Count() > 1 ? " x" + roots.Count() : ""));
+	}
+}

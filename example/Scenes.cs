@@ -1,0 +1,305 @@
+// The scenes and prefabs that the Unity project would hold, built as its inspector would: each object
+// that the code looks up, with the components it reads, and each public reference field filled with a
+// new child named after the field. There is no art: objects are placeholders.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scenes
+{
+	public const string Loading = "SceneLoading";
+	public const string Main = "SceneMain";
+	public const string Spawner = "SceneSpawner";
+	public const string BillingTest = "SceneBillingTest";
+	public const string Table = "Table";
+	const int DropLayer = 10;
+
+	public static void Register()
+	{
+		Engine.AddScene(Loading, BuildLoading);
+		Engine.AddScene(Main, BuildMain);
+		Engine.AddScene(Spawner, () => Obj("SceneGroup", null, typeof(eSpawnerSceneLoad)));
+		Engine.AddScene(BillingTest, BuildBillingTest);
+	}
+
+	// ------------------------------------------------------------------ helpers
+
+	static GameObject Obj(string name, GameObject parent, params Type[] components)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	static T Add<T>(GameObject parent, string name) where T : Component
+	{
+		return Obj(name, parent, typeof(T)).GetComponent<T>();
+	}
+
+	/// <summary>
+	/// Fills each empty public reference field of refs with a child named after the field that
+	/// carries the field's type and the extra components the code reads from it.
+	/// </summary>
+	static void Fill(Component refs, Func<string, Type[]> extras = null)
+	{
+		foreach (FieldInfo f in refs.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+		{
+			Type[] more = (extras == null ? null : extras(f.Name)) ?? new Type[0];
+			object value = f.GetValue(refs);
+			if (f.FieldType == typeof(AudioClip)) f.SetValue(refs, new AudioClip { name = f.Name });
+			else if (f.FieldType == typeof(Material)) f.SetValue(refs, new Material { name = f.Name });
+			else if (f.FieldType == typeof(List<GameObject>) && value == null) f.SetValue(refs, new List<GameObject>());
+			else if (f.FieldType.IsArray && value != null && typeof(Component).IsAssignableFrom(f.FieldType.GetElementType()) == false)
+			{
+				Array array = (Array)value;
+				for (int i = 0; i < array.Length; i++) if (array.GetValue(i) == null) array.SetValue(Obj(f.Name + i, refs.gameObject, more), i);
+			}
+			else if (f.FieldType == typeof(GameObject) && value == null) f.SetValue(refs, Obj(f.Name, refs.gameObject, more));
+			else if (typeof(Component).IsAssignableFrom(f.FieldType) && value == null)
+				f.SetValue(refs, Obj(f.Name, refs.gameObject, new[] { f.FieldType }.Concat(more).ToArray()).GetComponent(f.FieldType));
+		}
+	}
+
+	static Type[] Types(params Type[] types) { return types; }
+
+	static GameObject Inactive(GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
+	// ------------------------------------------------------------------ prefabs
+
+	static GameObject Prefab(string name, string tag, params Type[] components)
+	{
+		Engine.buildingAssets = true;
+		GameObject go = Obj(name, null, components);
+		go.tag = tag;
+		Engine.buildingAssets = false;
+		return go;
+	}
+
+	static GameObject Part(GameObject prefab, string name, params Type[] components)
+	{
+		Engine.buildingAssets = true;
+		GameObject go = Obj(name, prefab, components);
+		Engine.buildingAssets = false;
+		return go;
+	}
+
+	static GameObject Coin(string name, string tag, pInactiveReferences inactives)
+	{
+		GameObject coin = Prefab(name, tag, typeof(Rigidbody), typeof(MeshCollider), typeof(pCoinState), typeof(eCoinLand), typeof(CoinFloatAway));
+		coin.GetComponent<CoinFloatAway>().enabled = false;
+		pCoinState state = coin.GetComponent<pCoinState>();
+		state.rendererRef = Part(coin, "Coin", typeof(Renderer)).GetComponent<Renderer>();
+		state.redMaterial = inactives.mat_red_coin;
+		state.regularMaterial = inactives.mat_regular_coin;
+		return coin;
+	}
+
+	static List<GameObject> Prizes(int id, string name)
+	{
+		List<GameObject> list = new List<GameObject>();
+		for (int color = 0; color < 3; color++)
+		{
+			GameObject prize = Prefab(id + "_" + name + "_" + "abc"[color], gConstants.kTagPrize, typeof(Rigidbody), typeof(MeshCollider), typeof(pOriginalPrizeState), typeof(PrizeFloatAway));
+			prize.GetComponent<PrizeFloatAway>().enabled = false;
+			prize.GetComponent<pOriginalPrizeState>().id = id;
+			prize.GetComponent<pOriginalPrizeState>().color = color;
+			Part(prize, "Model", typeof(Renderer));
+			list.Add(prize);
+		}
+		return list;
+	}
+
+	/// <summary>Sets each empty GameObject field that which selects to a new prefab named after it.</summary>
+	static void Prefabs(Component refs, Func<string, bool> which)
+	{
+		foreach (FieldInfo f in refs.GetType().GetFields())
+			if (f.FieldType == typeof(GameObject) && f.GetValue(refs) == null && which(f.Name)) f.SetValue(refs, Prefab(f.Name, "Untagged"));
+	}
+
+	// ------------------------------------------------------------------ loading scene
+
+	static void BuildLoading()
+	{
+		GameObject permanent = Obj("permanentUI", null, typeof(AppstateHelper));
+		Fill(permanent.GetComponent<AppstateHelper>(), f => f == "uiLabNotification" ? Types(typeof(pLabNotifications)) : null);
+		AppstateHelper app = permanent.GetComponent<AppstateHelper>();
+		Fill(app.uiLabNotification.GetComponent<pLabNotifications>());
+		Inactive(app.uiLabNotification);
+
+		pAudioReferences audio = Add<pAudioReferences>(permanent, "AudioReferences");
+		audio.gameObject.AddComponent<AudioSource>();
+		Fill(audio);
+
+		pTutorialReferences tutorial = Add<pTutorialReferences>(permanent, "TutorialReferences");
+		Fill(tutorial, f =>
+		{
+			switch (f)
+			{
+				case "bg": return Types(typeof(BoxCollider), typeof(eTutorialTapped), typeof(TweenAlpha));
+				case "arrow": return Types(typeof(TweenAlpha), typeof(TweenPosition));
+				case "text": return Types(typeof(UILabel), typeof(TweenAlpha));
+				case "skip": return Types(typeof(BoxCollider), typeof(TweenAlpha));
+				case "skipBarFill": return Types(typeof(UIFilledSprite), typeof(TweenAlpha));
+				case "inProgress": return Types(typeof(TweenScale), typeof(TweenAlpha));
+				case "imgWelcome": case "imgComplete": case "stroke": case "skipBarBase": case "skipBarShine": case "tapHere": return Types(typeof(TweenAlpha));
+				default: return null;
+			}
+		});
+		TweenAlpha bgFade = tutorial.bg.GetComponent<TweenAlpha>();
+		bgFade.eventReceiver = tutorial.bg;
+		bgFade.callWhenFinished = "FadeComplete";
+		foreach (Transform child in tutorial.transform)
+			if (child.gameObject != tutorial.tutorialSet) child.parent = tutorial.tutorialSet.transform;
+		foreach (GameObject hidden in new[] { tutorial.dialogGroup, tutorial.skipConfirmBg, tutorial.skipConfirmCancel, tutorial.skipConfirmOk, tutorial.skipConfirmBlocker, tutorial.inProgress })
+			Inactive(hidden);
+
+		Obj("MMSDKCallbacks", null, typeof(MMSDKCallbacks));
+		Obj("WeChatSDK", null, typeof(cWeChatSDK));
+		Obj("Loading", null, typeof(eLoadingSceneHelper));
+	}
+
+	// ------------------------------------------------------------------ main scene
+
+	static void BuildMain()
+	{
+		pInactiveReferences inactives = Add<pInactiveReferences>(null, "InactiveReferences");
+		inactives.mat_red_coin = new Material { name = "mat_red_coin" };
+		inactives.mat_regular_coin = new Material { name = "mat_regular_coin" };
+		inactives.coinSmall = Coin(gConstants.pfCoinTypeBasic, gConstants.kTagSmallCoin, inactives);
+		inactives.coinTypeBonus = Coin(gConstants.pfCoinTypeBonus, gConstants.kTagBonusCoin, inactives);
+		inactives.coinTypeXP = Coin(gConstants.pfCoinTypeXP, gConstants.kTagXPCoin, inactives);
+		inactives.coinTypeMagnet = Coin(gConstants.pfCoinTypeMagnet, gConstants.kTagMagnetCoin, inactives);
+		Part(inactives.coinTypeMagnet, "MagnetPull", typeof(eMagnetPull), typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
+		Part(inactives.coinTypeMagnet, "MagnetInner", typeof(eMagnetInner), typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
+		inactives.coinTypeKarma = Coin(gConstants.pfCoinTypeKarma, gConstants.kTagKarmaCoin, inactives);
+		inactives.coinTypeBlitz = Coin(gConstants.pfCoinTypeBlitz, gConstants.kTagBlitzCoin, inactives);
+		inactives.coinTypeComet = Coin(gConstants.pfCoinTypeComet, gConstants.kTagCometCoin, inactives);
+		inactives.coinTypeSidePortal = Coin(gConstants.pfCoinTypeSidePortal, gConstants.kTagPortalCoin, inactives);
+		inactives.coinTypePrize = Coin(gConstants.pfCoinTypePrize, gConstants.kTagPrizeCoin, inactives);
+		inactives.coinTypePremium = Coin(gConstants.pfCoinTypePremium, gConstants.kTagPremiumCoin, inactives);
+		inactives.coinTypeJoker = Coin(gConstants.pfCoinTypeJoker, gConstants.kTagJokerCoin, inactives);
+		inactives.coinTypeBurnt = Coin(gConstants.pfCoinTypeBurnt, gConstants.kTagBurntCoin, inactives);
+		inactives.spinToken = Prefab(gConstants.pfSpinToken, gConstants.kTagSpinToken, typeof(Rigidbody), typeof(MeshCollider));
+		inactives.cometFall = Prefab("CometFall", gConstants.kTagBurntCoin, typeof(Rigidbody), typeof(MeshCollider), typeof(eCometLand));
+		inactives.cannonMissile = Prefab("CannonMissile", "Untagged", typeof(Rigidbody));
+		inactives.tornado = Prefab("Tornado", "Untagged");
+		eTornado tornado = Part(inactives.tornado, "pfx_tornado", typeof(eTornado), typeof(SphereCollider)).GetComponent<eTornado>();
+		tornado.pushCollider = Part(inactives.tornado, "pushCollider", typeof(BoxCollider));
+		string[] prizeNames = { "candy", "puppy", "boomBox", "chocolates", "penguin", "clock", "panda", "car", "monkey", "jester" };
+		string[] listNames = { "prizeOne", "prizeTwo", "prizeThree", "prizeFour", "prizeFive", "prizeSix", "prizeSeven", "prizeEight", "prizeNine", "prizeTen" };
+		for (int i = 0; i < 10; i++) typeof(pInactiveReferences).GetField(listNames[i]).SetValue(inactives, Prizes(i + 1, prizeNames[i]));
+
+		GameObject table = Obj(Table, null);
+		inactives.quakePlate = Obj("quakePlate", table, typeof(Rigidbody), typeof(BoxCollider));
+		inactives.dozer = Obj("dozer", table, typeof(Rigidbody));
+		inactives.dozer.transform.position = new Vector3(-2.8f, 0, gSimulation.dozerMinPos);
+		inactives.cam = Obj("cam", null, typeof(Camera), typeof(AnimateFOV));
+		inactives.portalCollectZone = Inactive(Obj("portalCollectZone", table, typeof(BoxCollider), typeof(ePortalCoinCollected)));
+		inactives.portalCollectZone.GetComponent<BoxCollider>().isTrigger = true;
+		inactives.zombieHelper = Obj("zombieHelper", null, typeof(ZombieHelper));
+		ZombieHelper zombies = inactives.zombieHelper.GetComponent<ZombieHelper>();
+		zombies.pfx_zombie_smoke = Prefab("pfx_zombie_smoke", "Untagged");
+		zombies.pfx_zombie_grab = Prefab("pfx_zombie_grab", "Untagged");
+		Fill(zombies);
+		Zone("Collector", table, typeof(eObjectCollected), new Vector3(-2.8f, -1f, 6.5f), new Vector3(5.6f, 1f, 1f));
+		Zone("LeftGutter", table, typeof(cDeadZone), new Vector3(-6.1f, -1f, 3f), new Vector3(1f, 1f, 8f));
+		Zone("RightGutter", table, typeof(cDeadZone), new Vector3(0.5f, -1f, 3f), new Vector3(1f, 1f, 8f));
+		inactives.collectZone = table.transform.Find("Collector").gameObject;
+		inactives.deadZone = Obj("deadZone", table);
+		inactives.deadZone.transform.localScale = new Vector3(7f, 1f, 2f);
+		Prefabs(inactives, f => f.StartsWith("pfx_") || f == "postCard" || f == "portalCoinFirWork" || f == "cannonCoinFireEffect");
+		Fill(inactives, f =>
+		{
+			if (f.StartsWith("shield") && !f.EndsWith("Wall")) return Types(typeof(Renderer), typeof(ShieldRimShade), typeof(ShieldPropRotate));
+			if (f.EndsWith("Wall")) return Types(typeof(ShieldWallMove));
+			if (f.StartsWith("cannonFlare")) return Types(typeof(ParticleSystem));
+			if (f.StartsWith("dozerGlow")) return Types(typeof(Renderer), typeof(DozerGlow));
+			return null;
+		});
+		foreach (FieldInfo f in typeof(pInactiveReferences).GetFields())
+			if (f.Name.StartsWith("shield") && !f.Name.EndsWith("Wall"))
+			{
+				GameObject shield = (GameObject)f.GetValue(inactives);
+				Obj("HolyShieldLight", shield, typeof(ParticleSystem));
+				Obj("HolyShieldStars", shield, typeof(ParticleSystem));
+			}
+
+		Prefabs(Add<pFireworksReferences>(null, "FireworksReferences"), f => true);
+
+		pUICommonReferences common = Add<pUICommonReferences>(null, "UICommonReferences");
+		Fill(common, f => f == "uiMainHudBlastOuts" ? Types(typeof(pBlastOutReferences)) : null);
+		Fill(common.uiMainHudBlastOuts.GetComponent<pBlastOutReferences>(), f =>
+			f.EndsWith("Container") ? Types(typeof(UIAnchor)) : f.EndsWith("Counter") ? Types(typeof(UILabel)) : null);
+
+		pUIMainHudReferences hud = Add<pUIMainHudReferences>(null, "UIMainHudReferences");
+		Fill(hud, f =>
+		{
+			if (f == "starOff") return Types(typeof(TweenScale));
+			if (f == "counter_Glow" || f == "tapHere" || f == "karmaBlink") return Types(typeof(TweenAlpha));
+			if (f.StartsWith("plusOne")) return Types(typeof(UIAnchor), typeof(ePlusOneUpdate));
+			if (f.StartsWith("karmaFill") && f.EndsWith("Obj")) return Types(typeof(UIFilledSprite));
+			if (f.EndsWith("Disabled")) return Types(typeof(UIAnchor), typeof(UISprite));
+			if (f.StartsWith("karmaBtn") && !f.EndsWith("Bg")) return Types(typeof(UIAnchor), typeof(UIImageButton));
+			if (f == "karmaPotionBtnCount") return Types(typeof(UILabel));
+			return null;
+		});
+
+		pUIHudDialogReferences dialogs = Add<pUIHudDialogReferences>(null, "UIHudDialogReferences");
+		Fill(dialogs, f =>
+		{
+			if (f.Contains("Group") || f.StartsWith("dlg")) return Types(typeof(TweenScale));
+			if (f == "levelUpCount") return Types(typeof(UILabel));
+			if (f == "recipeCoin") return Types(typeof(UISprite));
+			if (f == "OfflineRegenLabel") return Types(typeof(UIAnchor));
+			if (f.StartsWith("instantKarma") && f.EndsWith("Btn")) return Types(typeof(UIImageButton));
+			return null;
+		});
+		foreach (FieldInfo f in typeof(pUIHudDialogReferences).GetFields())
+		{
+			GameObject go = f.GetValue(dialogs) as GameObject;
+			if (go == null) continue;
+			if (go.GetComponent<UIImageButton>() != null) Obj("sprite", go, typeof(UISprite));
+			if (go.GetComponent<TweenScale>() != null || f.Name.EndsWith("Blocker")) Inactive(go);
+		}
+
+		GameObject input = Obj("GameInput", null, typeof(cInput));
+		cInput tapper = input.GetComponent<cInput>();
+		tapper.coinPrefab = inactives.coinSmall;
+		tapper.inputCamera = Add<Camera>(input, "InputCamera");
+		tapper.inputCamera.transform.position = new Vector3(-2.8f, 10f, -2.15f);
+		tapper.inputCamera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+
+		GameObject dropZone = Obj("DropZone", table, typeof(BoxCollider));
+		dropZone.tag = gConstants.kTagDropZone;
+		dropZone.layer = DropLayer;
+		dropZone.transform.position = new Vector3(-2.8f, 0f, -2.15f);
+		dropZone.GetComponent<BoxCollider>().size = new Vector3(5.6f, 0.2f, 1.3f);
+
+
+		Obj("MainSceneHelper", null, typeof(eMainSceneHelper));
+	}
+
+	static void Zone(string name, GameObject parent, Type handler, Vector3 position, Vector3 size)
+	{
+		GameObject zone = Obj(name, parent, typeof(BoxCollider), handler);
+		zone.transform.position = position;
+		zone.GetComponent<BoxCollider>().size = size;
+		zone.GetComponent<BoxCollider>().isTrigger = true;
+	}
+
+	// ------------------------------------------------------------------ billing test screen
+
+	static void BuildBillingTest()
+	{
+		GameObject billing = Obj("mm", null, typeof(mm));
+		Obj("main", null, typeof(main)).GetComponent<main>().gameObject = billing;
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// The start of the game, once the loading scene has the economy: the economy, then the player
+/// (the saved game, or a new player from the economy's defaults), then the main scene.
+/// </summary>
+public static class cAppManager
+{
+	public static void GameLaunched(TextAsset economy)
+	{
+		cSettingsLoader.LoadEconomy(economy);
+		cSettingsLoader.LoadPrefs();
+		cChinaAnalytics.Initialize();
+		Application.LoadLevelAsync("SceneMain");
+	}
+}

@@ -1,0 +1,7 @@
+namespace fastJSON
+{
+    internal sealed class Reflection
+    {
+        internal delegate object GenericGetter(object obj);
+    }
+}
