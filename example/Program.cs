@@ -22,7 +22,7 @@ public static class Program
 			else if (args[i] == "--scene") scene = args[i + 1];
 		}
 		Scenes.Register();
-		Engine.LoadScene(scene);
+		Engine.LoadScene(scene == Scenes.Loading ? scene : Scenes.BillingTest);
 		// The first frame loads what the first scene asks for; the second starts it.
 		Engine.Frame();
 		Engine.Frame();

@@ -13,6 +13,7 @@ public static class Scenes
 	public const string Loading = "SceneLoading";
 	public const string Main = "SceneMain";
 	public const string Spawner = "SceneSpawner";
+	public const string PlayerEditor = "ScenePlayerEditor";
 	public const string BillingTest = "SceneBillingTest";
 	public const string Table = "Table";
 	const int DropLayer = 10;
@@ -22,6 +23,7 @@ public static class Scenes
 		Engine.AddScene(Loading, BuildLoading);
 		Engine.AddScene(Main, BuildMain);
 		Engine.AddScene(Spawner, () => Obj("SceneGroup", null, typeof(eSpawnerSceneLoad)));
+		Engine.AddScene(PlayerEditor, () => Fill(Add<pUIPlayerEditorReferences>(Obj("SceneGroup", null, typeof(eEditorSceneLoaded)), "UIPlayerEditorReferences")));
 		Engine.AddScene(BillingTest, BuildBillingTest);
 	}
 
@@ -299,7 +301,7 @@ public static class Scenes
 
 	static void BuildBillingTest()
 	{
-		GameObject billing = Obj("mm", null, typeof(mm));
-		Obj("main", null, typeof(main)).GetComponent<main>().gameObject = billing;
+		GameObject billing = Obj("BillingTest", null, typeof(mm), typeof(main));
+		billing.GetComponent<main>().gameObject = billing;
 	}
 }
