@@ -31,7 +31,8 @@ public static class Program
 		{
 			if (line.Trim().Length == 0) continue;
 			Console.WriteLine("> " + line.Trim());
-			Execute(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			try { Execute(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException) { Console.WriteLine("error: " + e.Message); }
 		}
 		return 0;
 	}
