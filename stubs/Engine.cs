@@ -185,7 +185,7 @@ namespace UnityEngine
 		static void EndFrame()
 		{
 			foreach (KeyValuePair<Object, float> d in doomed.ToArray())
-				if (d.Value <= Time.time) { doomed.Remove(d); DestroyNow(d.Key); }
+				if (d.Value <= Time.time) { doomed.RemoveAll(x => ReferenceEquals(x.Key, d.Key) && x.Value == d.Value); DestroyNow(d.Key); }
 			while (endOfFrame.Count > 0)
 			{
 				Action a = endOfFrame[0];
@@ -210,7 +210,7 @@ namespace UnityEngine
 			{
 				if (comp is Transform) return;
 				Kill(comp);
-				comp.gameObject.components.Remove(comp);
+				comp.gameObject.components.RemoveAll(c => ReferenceEquals(c, comp));
 				return;
 			}
 			GameObject go = obj as GameObject;
@@ -224,9 +224,9 @@ namespace UnityEngine
 			{
 				foreach (Component c in o.components.ToArray()) { if (c.awoken) Call(c, "OnDestroy"); c.destroyed = true; }
 				o.destroyed = true;
-				objects.Remove(o);
+				objects.RemoveAll(x => ReferenceEquals(x, o));
 			}
-			if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+			if (go.transform.parent != null) go.transform.parent.children.RemoveAll(t => ReferenceEquals(t, go.transform));
 		}
 
 		static void Kill(Component c)

@@ -196,7 +196,7 @@ namespace UnityEngine
 		{
 			Vector3 pos = position, scale = lossyScale;
 			Quaternion rot = rotation;
-			if (parentT != null) parentT.children.Remove(this);
+			if (parentT != null) parentT.children.RemoveAll(t => ReferenceEquals(t, this));
 			parentT = p;
 			if (p != null) p.children.Add(this);
 			if (!keepWorld) return;

@@ -114,6 +114,7 @@ public class TableTests
 			Assert.Contains("UIMainHudReferences/levelText: 2", output);
 			Assert.Contains("audio: levelUp", output);
 			Assert.Contains("UIHudDialogReferences/levelUpCount: 2", output);
+			Assert.Equal("", game.Errors);
 		}
 	}
 
@@ -139,6 +140,7 @@ public class TableTests
 			Assert.Contains("UICommonReferences/uiMainHudBlastOuts/boXPCoinCounter: +10", output);
 			Assert.Contains("open: CometFall(Clone)", output);
 			Assert.Contains("open: Basic(Clone) x56", output);
+			Assert.Equal("", game.Errors);
 		}
 	}
 
@@ -154,6 +156,7 @@ public class TableTests
 			Assert.Contains("totalCount = 101", output);
 			Assert.Contains("audio: rewardUp", output);
 			Assert.DoesNotContain("UIHudDialogReferences/chipName: \n", output);
+			Assert.Equal("", game.Errors);
 		}
 	}
 
@@ -171,6 +174,7 @@ public class TableTests
 			Assert.Contains("audio: portalSpark", output);
 			Assert.Contains("data.coins = 56", output);
 			Assert.Contains("data.coins = 57", output);
+			Assert.Equal("", game.Errors);
 		}
 	}
 
