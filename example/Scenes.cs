@@ -272,6 +272,10 @@ public static class Scenes
 			if (go.GetComponent<TweenScale>() != null || f.Name.EndsWith("Blocker")) Inactive(go);
 		}
 
+		pNotificationRefs notice = Add<pNotificationRefs>(null, "NotificationReferences");
+		Fill(notice, f => f == "dialogGroup" ? Types(typeof(BoxCollider), typeof(eNoticeTapped)) : null);
+		Inactive(notice.dialogGroup);
+
 		GameObject input = Obj("GameInput", null, typeof(cInput));
 		cInput tapper = input.GetComponent<cInput>();
 		tapper.coinPrefab = inactives.coinSmall;
