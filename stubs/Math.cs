@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
 	}
 
@@ -19,7 +18,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -33,14 +31,11 @@ namespace UnityEngine
 
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
@@ -124,8 +119,8 @@ namespace UnityEngine
 		public static Vector3 operator *(Quaternion q, Vector3 v)
 		{
 			Vector3 u = new Vector3(q.x, q.y, q.z);
-			Vector3 t = 2f * Cross(u, v);
-			return v + q.w * t + Cross(u, t);
+			Vector3 t = Cross(u, v) * 2f;
+			return v + t * q.w + Cross(u, t);
 		}
 
 		static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
@@ -150,8 +145,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		/// <summary>Seeds the generator, as Unity 4's Random.seed does.</summary>
-		public static int seed { set { rng = new System.Random(value); } }
 		public static float value { get { return (float)rng.NextDouble(); } }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }

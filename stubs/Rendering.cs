@@ -1,6 +1,6 @@
-// Stand-in for Unity 4's rendering and audio: nothing is drawn or heard. Renderers, materials and
-// particle systems keep what is set on them; an audio source prints one line "audio: CLIPNAME" when
-// it plays.
+// Stand-in for Unity 4's rendering and audio: nothing is drawn or heard. Renderers and materials
+// keep what is set on them; particle systems do nothing; an audio source prints one line
+// "audio: CLIPNAME" when it plays.
 using System;
 using System.Collections.Generic;
 
@@ -24,18 +24,15 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void Stop(bool withChildren) { Stop(); }
+		public void Play() { }
+		public void Stop() { }
+		public void Stop(bool withChildren) { }
 	}
 
 	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public void Play() { PlayOneShot(clip); }
 		public void PlayOneShot(AudioClip clip) { Console.WriteLine("audio: " + (clip == null ? "(none)" : clip.name)); }
 	}
 }
