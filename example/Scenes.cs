@@ -78,10 +78,8 @@ public static class Scenes
 
 	static GameObject Prefab(string name, string tag, params Type[] components)
 	{
-		Engine.buildingAssets = true;
-		GameObject go = Obj(name, null, components);
+		GameObject go = Part(null, name, components);
 		go.tag = tag;
-		Engine.buildingAssets = false;
 		return go;
 	}
 

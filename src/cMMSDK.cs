@@ -1,9 +1,8 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// The shop's billing through the MM SDK in the Java activity, as mm.cs does for the test screen:
-/// one pay code per item, with the answers sent back to the object carrying MMSDKCallbacks.
+/// a pay code per item, with the answers sent back to the object carrying MMSDKCallbacks.
 /// </summary>
 public static class cMMSDK
 {
@@ -27,7 +26,6 @@ public static class cMMSDK
 	private const string kCallbackObject = "MMSDKCallbacks";
 
 	private static AndroidJavaObject s_jo = null;
-	private static Dictionary<ItemId, string> s_payCodes;
 
 	public static void Init()
 	{
@@ -38,21 +36,12 @@ public static class cMMSDK
 			if (s_jo == null)
 				Debug.LogError("get static object fail ***");
 		}
-
-		if (s_payCodes == null)
-		{
-			// Pay codes follow the item order: Coins_50 is PAYCODE_01, Key_Gold is PAYCODE_17.
-			s_payCodes = new Dictionary<ItemId, string>();
-			for (int i = 0; i <= (int)ItemId.Key_Gold; i++)
-			{
-				s_payCodes.Add((ItemId)i, (i + 1).ToString("PAYCODE_00"));
-			}
-		}
 	}
 
 	public static void mmHandle(ItemId id, mmFunc func, int count, bool isNextCycle)
 	{
-		string payCode = s_payCodes[id];
+		// Pay codes follow the item order: Coins_50 is PAYCODE_01, Key_Gold is PAYCODE_17.
+		string payCode = ((int)id + 1).ToString("PAYCODE_00");
 		string funcName = func.ToString();
 		Debug.Log("mm function name : " + funcName + ", item id : " + payCode + ", buy count : " + count);
 		switch (func)

@@ -33,7 +33,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly List<Action> endOfFrame = new List<Action>();
 		static readonly List<Routine> routines = new List<Routine>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 		public static void AddScene(string name, Action build) { scenes[name] = build; }
@@ -45,7 +45,7 @@ namespace UnityEngine
 
 		internal static MethodInfo Method(Type t, string name)
 		{
-			string key = t.FullName + ":" + name;
+			(Type, string) key = (t, name);
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
 			for (Type c = t; c != null && m == null; c = c.BaseType)
