@@ -152,8 +152,8 @@ public class TableTests
 			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePrizeMaxOut", "click eCloseClicked" },
 				Spawn("SpawnPuppy"), new[] { "trigger eObjectCollected prize", "player prize2", "trigger eObjectCollected smallCoin", "labels chipName" }));
 
-			Assert.Contains("data.prize2[0].totalCount = 100", output);
-			Assert.Contains("totalCount = 101", output);
+			Assert.Equal(2, Regex.Matches(output, "totalCount = 100\n").Count);
+			Assert.Single(Regex.Matches(output, "totalCount = 101\n"));
 			Assert.Contains("audio: rewardUp", output);
 			Assert.DoesNotContain("UIHudDialogReferences/chipName: \n", output);
 			Assert.Equal("", game.Errors);
