@@ -68,7 +68,7 @@ public static class Program
 			case "resume": Engine.Pause(false); Engine.Frame(); break;
 			case "player": PrintPlayer(cmd.Length > 1 ? cmd[1] : ""); break;
 			case "labels": PrintLabels(cmd.Length > 1 ? cmd[1] : ""); break;
-			case "screen": PrintScreen(); break;
+			case "screen": PrintScreen(cmd.Length > 1 ? cmd[1] : null); break;
 			default: Console.WriteLine("unknown command: " + cmd[0]); break;
 		}
 	}
@@ -164,9 +164,15 @@ public static class Program
 		}
 	}
 
-	static void PrintScreen()
+	static void PrintScreen(string filter)
 	{
 		Console.WriteLine("activeId: " + cUI.activeId);
+		if (filter != null)
+		{
+			foreach (GameObject go in Engine.Objects.Where(go => go.activeInHierarchy && PathOf(go.transform).Contains(filter)))
+				Console.WriteLine("open: " + PathOf(go.transform));
+			return;
+		}
 		foreach (IGrouping<string, GameObject> roots in Engine.Objects.Where(go => go.transform.parent == null && go.activeSelf).GroupBy(go => go.name))
 			Console.WriteLine("open: " + roots.Key + (roots.Count() > 1 ? " x" + roots.Count() : ""));
 	}

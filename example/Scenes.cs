@@ -225,12 +225,17 @@ public static class Scenes
 			return null;
 		});
 		foreach (FieldInfo f in typeof(pInactiveReferences).GetFields())
+		{
+			// The power-ups' pieces stand on their own in the scene, so that `screen` shows them raised.
+			GameObject part = f.GetValue(inactives) as GameObject;
+			if (f.Name.StartsWith("shield") || f.Name.StartsWith("dozerGlow") || f.Name == "quakePresence") part.transform.parent = null;
+			if (f.Name.StartsWith("dozerGlow") || f.Name == "quakePresence") Inactive(part);
 			if (f.Name.StartsWith("shield") && !f.Name.EndsWith("Wall"))
 			{
-				GameObject shield = (GameObject)f.GetValue(inactives);
-				Obj("HolyShieldLight", shield, typeof(ParticleSystem));
-				Obj("HolyShieldStars", shield, typeof(ParticleSystem));
+				Obj("HolyShieldLight", part, typeof(ParticleSystem));
+				Obj("HolyShieldStars", part, typeof(ParticleSystem));
 			}
+		}
 
 		Prefabs(Add<pFireworksReferences>(null, "FireworksReferences"), f => true);
 
@@ -269,6 +274,8 @@ public static class Scenes
 			if (go.GetComponent<UIImageButton>() != null) Obj("sprite", go, typeof(UISprite));
 			if (go.GetComponent<TweenScale>() != null || f.Name.EndsWith("Blocker")) Inactive(go);
 		}
+
+		Obj("btnClose", dialogs.instantKarmaDialogGroup, typeof(BoxCollider), typeof(eInstandKarmaCloseClick)).GetComponent<eInstandKarmaCloseClick>().dialogGrpoup = dialogs.instantKarmaDialogGroup;
 
 		pNotificationRefs notice = Add<pNotificationRefs>(null, "NotificationReferences");
 		Fill(notice, f => f == "dialogGroup" ? Types(typeof(BoxCollider), typeof(eNoticeTapped)) : null);

@@ -192,4 +192,17 @@ public class TableTests
 			Assert.EndsWith("data.coins = 50\n> wait 31\naudio: coinRegen\n> player data.coins\ndata.coins = 50\n", output);
 		}
 	}
+	[Fact]
+	public void DroppingForMinutesStocksTheTableWithSpecialCoinsAndPrizes()
+	{
+		using (Game game = new Game())
+		{
+			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePlusCoin100", "click eCloseClicked" },
+				Times(150, "tap 320 480", "wait 4"), new[] { "screen" }));
+
+			Assert.Matches("open: (XP|Bonus|Magnet|Karma|Blitz|Comet|Portal|Prize|Premium|Jester)\\(Clone\\)", output);
+			Assert.Matches("open: [0-9]+_[a-zA-Z]+_[abc]\\(Clone\\)", output);
+			Assert.Equal("", game.Errors);
+		}
+	}
 }

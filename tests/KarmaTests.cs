@@ -1,0 +1,39 @@
+using Xunit;
+
+public class KarmaTests
+{
+	[Fact]
+	public void AtFullKarmaTheShieldRisesAndFallsWhenItsTimeRunsOut()
+	{
+		using (Game game = new Game())
+		{
+			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked",
+				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield");
+
+			Assert.Contains("audio: coinShield", output);
+			Assert.Contains("data.karma = 0", output);
+			Assert.Contains("open: shieldLeftWall", output);
+			Assert.EndsWith("> screen shield\nactiveId: mainMenu\n", output);
+			Assert.Equal("", game.Errors);
+		}
+	}
+
+	[Fact]
+	public void APotionFillsTheMeterAndWithNoneLeftTheUnpaidPurchaseAddsNone()
+	{
+		using (Game game = new Game())
+		{
+			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3",
+				"wait 1", "player data.karma", "player instantKarma", "click eEditorClick", "click ePlusPotion count=-2", "click eCloseClicked", "wait 1",
+				"click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3", "screen needPotionDlgGroup", "click eHudDialogOk", "wait 1", "player instantKarma");
+
+			Assert.Contains("data.karma = 100", output);
+			Assert.Contains("data.karmaType = 3", output);
+			Assert.Contains("dataExt.instantKarmaCount = 2", output);
+			Assert.Contains("open: UIHudDialogReferences/needPotionDlgGroup", output);
+			Assert.Contains("billing: PAYCODE_09 -> OnOrderFailed", output);
+			Assert.EndsWith("dataExt.instantKarmaCount = 0\n", output);
+			Assert.Equal("", game.Errors);
+		}
+	}
+}
