@@ -55,8 +55,20 @@ public static class Program
 				if (UICamera.fallThrough != null) UICamera.fallThrough.SendMessage("OnClick");
 				Engine.Frame();
 				break;
-			case "click": Button(cmd).SendMessage("OnClick"); Engine.Frame(); break;
-			case "drag": Button(cmd.Take(2).ToArray()).SendMessage("OnDrag", new Vector2(float.Parse(cmd[2]), float.Parse(cmd[3]))); Engine.Frame(); break;
+			case "click":
+				GameObject button = Button(cmd);
+				// NGUI sends no click to a button whose collider is switched off.
+				if (button.GetComponent<Collider>() != null && !button.GetComponent<Collider>().enabled) Console.WriteLine("switched off: " + button.name);
+				else button.SendMessage("OnClick");
+				Engine.Frame();
+				break;
+			case "drag":
+				GameObject dragged = Button(cmd.Take(2).ToArray());
+				// The touch is at X,Y from the object's centre (NGUI's last hit).
+				UICamera.lastHit = new RaycastHit { point = dragged.transform.position + (cmd.Length > 5 ? new Vector3(float.Parse(cmd[4]), float.Parse(cmd[5]), 0) : Vector3.zero) };
+				dragged.SendMessage("OnDrag", new Vector2(float.Parse(cmd[2]), float.Parse(cmd[3])));
+				Engine.Frame();
+				break;
 			case "gui": Engine.guiButton = string.Join(" ", cmd.Skip(1)); Engine.Frame(); break;
 			case "trigger": Trigger(cmd[1], cmd[2]); break;
 			case "collide": Collide(cmd[1]); break;
@@ -83,14 +95,14 @@ public static class Program
 		return Engine.Objects.FirstOrDefault(go => go.activeInHierarchy && match(go));
 	}
 
-	/// <summary>The active object carrying the handler (and name), else a new button with it in the open screen.</summary>
+	/// <summary>The active object carrying the handler (with that name and field values), else a new button with it in the open screen.</summary>
 	static GameObject Button(string[] cmd)
 	{
 		Type type = FindType(cmd[1]);
 		Dictionary<string, string> options = cmd.Skip(2).Select(o => o.Split('=', 2)).ToDictionary(o => o[0], o => o[1]);
 		string name;
 		options.TryGetValue("name", out name);
-		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name));
+		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go.GetComponent(type), options));
 		if (button == null)
 		{
 			button = new GameObject(name ?? cmd[1]);
@@ -105,6 +117,12 @@ public static class Program
 			}
 		}
 		return button;
+	}
+
+	/// <summary>Whether the handler's fields hold the values that the command gives.</summary>
+	static bool Holds(Component handler, Dictionary<string, string> options)
+	{
+		return options.All(o => handler.GetType().GetField(o.Key) == null || Convert.ToString(handler.GetType().GetField(o.Key).GetValue(handler), CultureInfo.InvariantCulture) == o.Value);
 	}
 
 	static void Trigger(string typeName, string tag)

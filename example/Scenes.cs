@@ -15,6 +15,8 @@ public static class Scenes
 	public const string Spawner = "SceneSpawner";
 	public const string PlayerEditor = "ScenePlayerEditor";
 	public const string BillingTest = "SceneBillingTest";
+	public const string Wheel = "SceneWheel";
+	public const string Cabinet = "ScenePrizes";
 	public const string Table = "Table";
 	const int DropLayer = 10;
 
@@ -25,6 +27,8 @@ public static class Scenes
 		Engine.AddScene(Spawner, () => Obj("SceneGroup", null, typeof(eSpawnerSceneLoad)));
 		Engine.AddScene(PlayerEditor, () => Fill(Add<pUIPlayerEditorReferences>(Obj("SceneGroup", null, typeof(eEditorSceneLoaded)), "UIPlayerEditorReferences")));
 		Engine.AddScene(BillingTest, BuildBillingTest);
+		Engine.AddScene(Wheel, BuildWheel);
+		Engine.AddScene(Cabinet, BuildCabinet);
 	}
 
 	// ------------------------------------------------------------------ helpers
@@ -312,5 +316,56 @@ public static class Scenes
 	{
 		GameObject billing = Obj("BillingTest", null, typeof(mm), typeof(main));
 		billing.GetComponent<main>().gameObject = billing;
+	}
+	// ------------------------------------------------------------------ wheel and prize cabinet
+
+	/// <summary>A screen's root and its references child, filled; the root's helper wakes after the build, as in a scene.</summary>
+	static T Screen<T>(string root, Type helper, string refsName, Func<string, Type[]> extras = null) where T : Component
+	{
+		T refs = Add<T>(Obj(root, null, helper), refsName);
+		Fill(refs, extras);
+		return refs;
+	}
+
+	static void BuildWheel()
+	{
+		pUIGrandWheelReferences wheel = Screen<pUIGrandWheelReferences>("SceneWheel", typeof(eWheelSceneHelper), "UIGrandWheelReferences", f =>
+		{
+			switch (f)
+			{
+				case "btnSpin": return Types(typeof(BoxCollider), typeof(eWheelSpinClick));
+				case "btnClose": return Types(typeof(BoxCollider), typeof(eWheelCloseClick));
+				case "btnBuyTokens": case "dlg_tokens_ok": return Types(typeof(BoxCollider), typeof(eMoreTokensOk));
+				case "imgWheelSpinner": case "imgWheelSpinnerMega": return Types(typeof(BoxCollider), typeof(eSpinnerSwiped));
+				case "dlg_btn_ok": case "dlg_btn_cancel": return Types(typeof(BoxCollider), typeof(eDialogOkClick));
+				case "dlg_lbl_item_title": return Types(typeof(UILabel));
+				case "dialogGroup": return Types(typeof(TweenScale));
+				default: return null;
+			}
+		});
+		wheel.gameObject.AddComponent<pWheelSettings>();
+		foreach (FieldInfo f in typeof(pUIGrandWheelReferences).GetFields())
+			if (f.Name.StartsWith("dlg_") || f.Name == "dialogGroup" || f.Name.EndsWith("Mega") || f.Name.EndsWith("_mega")) Inactive((GameObject)f.GetValue(wheel));
+	}
+
+	static void BuildCabinet()
+	{
+		pUIPrizeCabinetReferences cabinet = Screen<pUIPrizeCabinetReferences>("ScenePrizes", typeof(ePCSceneHelper), "UIPrizeCabinetReferences");
+		cabinet.slots = new GameObject[10];
+		Fill(cabinet, f => f == "slots" ? Types(typeof(pUIPrizeCabinetSlotReferences)) : null);
+		Inactive(cabinet.floatingBucks);
+		Inactive(cabinet.floatingCoins);
+		for (int prize = 1; prize <= 10; prize++)
+		{
+			pUIPrizeCabinetSlotReferences slot = cabinet.slots[prize - 1].GetComponent<pUIPrizeCabinetSlotReferences>();
+			Fill(slot, f => f.StartsWith("btnSell") ? Types(typeof(BoxCollider), typeof(UIImageButton), typeof(eSellPrizeBtn)) : null);
+			GameObject[] sell = { slot.btnSellYellow, slot.btnSellBlue, slot.btnSellRed };
+			for (int color = 0; color < 3; color++)
+			{
+				Obj("sprite", sell[color], typeof(UISprite));
+				sell[color].GetComponent<eSellPrizeBtn>().prizeId = prize;
+				sell[color].GetComponent<eSellPrizeBtn>().colorId = color;
+			}
+		}
 	}
 }
