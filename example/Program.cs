@@ -102,7 +102,7 @@ public static class Program
 		Dictionary<string, string> options = cmd.Skip(2).Select(o => o.Split('=', 2)).ToDictionary(o => o[0], o => o[1]);
 		string name;
 		options.TryGetValue("name", out name);
-		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go.GetComponent(type), options));
+		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go, options));
 		if (button == null)
 		{
 			button = new GameObject(name ?? cmd[1]);
@@ -119,10 +119,11 @@ public static class Program
 		return button;
 	}
 
-	/// <summary>Whether the handler's fields hold the values that the command gives.</summary>
-	static bool Holds(Component handler, Dictionary<string, string> options)
+	/// <summary>Whether the fields of the object's components hold the values that the command gives.</summary>
+	static bool Holds(GameObject go, Dictionary<string, string> options)
 	{
-		return options.All(o => handler.GetType().GetField(o.Key) == null || Convert.ToString(handler.GetType().GetField(o.Key).GetValue(handler), CultureInfo.InvariantCulture) == o.Value);
+		return options.All(o => Engine.Components(go).All(c => c.GetType().GetField(o.Key) == null
+			|| Convert.ToString(c.GetType().GetField(o.Key).GetValue(c), CultureInfo.InvariantCulture) == o.Value));
 	}
 
 	static void Trigger(string typeName, string tag)

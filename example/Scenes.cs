@@ -17,6 +17,7 @@ public static class Scenes
 	public const string BillingTest = "SceneBillingTest";
 	public const string Wheel = "SceneWheel";
 	public const string Cabinet = "ScenePrizes";
+	public const string Lab = "SceneCoinLab";
 	public const string Table = "Table";
 	const int DropLayer = 10;
 
@@ -29,6 +30,7 @@ public static class Scenes
 		Engine.AddScene(BillingTest, BuildBillingTest);
 		Engine.AddScene(Wheel, BuildWheel);
 		Engine.AddScene(Cabinet, BuildCabinet);
+		Engine.AddScene(Lab, BuildLab);
 	}
 
 	// ------------------------------------------------------------------ helpers
@@ -366,6 +368,47 @@ public static class Scenes
 				sell[color].GetComponent<eSellPrizeBtn>().prizeId = prize;
 				sell[color].GetComponent<eSellPrizeBtn>().colorId = color;
 			}
+		}
+	}
+	// ------------------------------------------------------------------ coin lab
+
+	static void BuildLab()
+	{
+		pUICoinLabReferences lab = Add<pUICoinLabReferences>(Obj("SceneCoinLab", null, typeof(eCoinLabSceneLoaded)), "UICoinLabReferences");
+		lab.dlgNeedDollarsRegular = new GameObject[1];
+		lab.dlgNeedDollarsTweenables = new GameObject[1];
+		lab.dlgNeedRecipeRegular = new GameObject[1];
+		lab.dlgNeedRecipeTweenables = new GameObject[1];
+		Fill(lab, f => f.EndsWith("Tweenables") ? Types(typeof(TweenScale)) : f.StartsWith("draggable") || f.StartsWith("cam") ? Types(typeof(Camera)) : null);
+		foreach (GameObject[] dialog in new[] { lab.dlgNeedDollarsRegular, lab.dlgNeedDollarsTweenables, lab.dlgNeedRecipeRegular, lab.dlgNeedRecipeTweenables })
+			Inactive(dialog[0]);
+		Slots(lab.coin_slot_set, lab.gameObject, "coinSlot", 10);
+		Slots(lab.karma_slot_set, lab.gameObject, "karmaSlot", 5);
+		Slots(lab.special_slot_set, lab.gameObject, "specialSlot", 4);
+	}
+
+	/// <summary>A tab's slots, each with its stars, recipe checks and the research, speed-up and instant buttons indexed from 1.</summary>
+	static void Slots(List<GameObject> set, GameObject parent, string name, int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			pSlotReferences slot = Add<pSlotReferences>(parent, name + i);
+			slot.levelStars = Enumerable.Range(0, 10).Select(n => Obj("star" + n, slot.gameObject)).ToList();
+			slot.checks = Enumerable.Range(0, 3).Select(n => Obj("check" + n, slot.gameObject)).ToList();
+			Fill(slot, f =>
+			{
+				switch (f)
+				{
+					case "fillBar": return Types(typeof(UIFilledSprite));
+					case "btnResearch": return Types(typeof(BoxCollider), typeof(pButtonIndex), typeof(eResearchBtnClicked));
+					case "btnSpeedUp": return Types(typeof(BoxCollider), typeof(pButtonIndex), typeof(eSpeedUpBtnClicked));
+					case "btnInstant": return Types(typeof(BoxCollider), typeof(pButtonIndex), typeof(eInstantUpgradeClicked));
+					default: return null;
+				}
+			});
+			foreach (GameObject button in new[] { slot.btnResearch, slot.btnSpeedUp, slot.btnInstant }) button.GetComponent<pButtonIndex>().index = i + 1;
+			Inactive(slot.btnQuest);
+			set.Add(slot.gameObject);
 		}
 	}
 }

@@ -77,6 +77,7 @@ public class AppstateHelper : MonoBehaviour {
             cBanker.TickRegenCounter();
             cTutorial.Tick();
         }
+        cCoinLab.Tick();
 		
 		if( Input.GetKeyDown(KeyCode.Escape) ){
 			Debug.Log("back button pressed......................");

@@ -36,6 +36,8 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
+		/// <summary>The components of an object, for the host's lookups.</summary>
+		public static IEnumerable<Component> Components(GameObject go) { return go.components.ToArray(); }
 		public static void AddScene(string name, Action build) { scenes[name] = build; }
 
 		/// <summary>Runs at the end of the current frame.</summary>
