@@ -37,7 +37,7 @@ public static class Program
 		return 0;
 	}
 
-	static void Execute(string[] cmd)
+	public static void Execute(string[] cmd)
 	{
 		switch (cmd[0])
 		{

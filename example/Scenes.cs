@@ -18,6 +18,7 @@ public static class Scenes
 	public const string Wheel = "SceneWheel";
 	public const string Cabinet = "ScenePrizes";
 	public const string Lab = "SceneCoinLab";
+	public const string Shop = "SceneShop";
 	public const string Table = "Table";
 	const int DropLayer = 10;
 
@@ -31,6 +32,7 @@ public static class Scenes
 		Engine.AddScene(Wheel, BuildWheel);
 		Engine.AddScene(Cabinet, BuildCabinet);
 		Engine.AddScene(Lab, BuildLab);
+		Engine.AddScene(Shop, () => Inactive(Screen<pUIShopReferences>("SceneShop", typeof(eShopSceneHelper), "UIShopReferences", f => f == "dlgGroup" ? Types(typeof(TweenScale)) : null).dlgGroup));
 	}
 
 	// ------------------------------------------------------------------ helpers
