@@ -19,6 +19,7 @@ public static class Scenes
 	public const string Cabinet = "ScenePrizes";
 	public const string Lab = "SceneCoinLab";
 	public const string Shop = "SceneShop";
+	public const string Quest = "SceneQuest";
 	public const string Table = "Table";
 	const int DropLayer = 10;
 
@@ -32,6 +33,12 @@ public static class Scenes
 		Engine.AddScene(Wheel, BuildWheel);
 		Engine.AddScene(Cabinet, BuildCabinet);
 		Engine.AddScene(Lab, BuildLab);
+		Engine.AddScene(Quest, BuildQuest);
+		foreach (string card in new[] { "Cannon", "Shield", "Dozer", "Tornado" }) Engine.resources[card] = QuestCard(card);
+		Engine.resources["tornado"] = Engine.resources["Tornado"];
+		Engine.buildingAssets = true;
+		Engine.resources["QuestCardBottomBar"] = Fill(Add<pQuestCardBottomBarReferences>(null, "QuestCardBottomBar"));
+		Engine.buildingAssets = false;
 		Engine.AddScene(Shop, () => Inactive(Screen<pUIShopReferences>("SceneShop", typeof(eShopSceneHelper), "UIShopReferences", f => f == "dlgGroup" ? Types(typeof(TweenScale)) : null).dlgGroup));
 	}
 
@@ -54,7 +61,7 @@ public static class Scenes
 	/// Fills each empty public reference field of refs with a child named after the field that
 	/// carries the field's type and the extra components the code reads from it.
 	/// </summary>
-	static void Fill(Component refs, Func<string, Type[]> extras = null)
+	static GameObject Fill(Component refs, Func<string, Type[]> extras = null)
 	{
 		foreach (FieldInfo f in refs.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 		{
@@ -72,6 +79,7 @@ public static class Scenes
 			else if (typeof(Component).IsAssignableFrom(f.FieldType) && value == null)
 				f.SetValue(refs, Obj(f.Name, refs.gameObject, new[] { f.FieldType }.Concat(more).ToArray()).GetComponent(f.FieldType));
 		}
+		return refs.gameObject;
 	}
 
 	static Type[] Types(params Type[] types) { return types; }
@@ -412,5 +420,58 @@ public static class Scenes
 			Inactive(slot.btnQuest);
 			set.Add(slot.gameObject);
 		}
+	}
+	// ------------------------------------------------------------------ quest
+
+	static void BuildQuest()
+	{
+		GameObject root = Obj("SceneQuest", null, typeof(eQuestSceneLoad));
+		pQuestReferences quest = Add<pQuestReferences>(root, "quest_references");
+		quest.cannonIsland = Island(root, "island_cannon");
+		quest.shieldIsland = Island(root, "island_shield");
+		quest.megaDozerIsland = Island(root, "island_dozer");
+		quest.TornadoIsland = Island(root, "island_tornado");
+		Island(root, "island_castle");
+		Fill(quest);
+		quest.questCardPanel.transform.parent = quest.questCardUI.transform;
+		Inactive(quest.questCardUI);
+		Obj("btnClose", quest.questUI, typeof(BoxCollider), typeof(eQuestCloseClick));
+
+		pQuestDialogReferences dialogs = Add<pQuestDialogReferences>(root, "quest_card_dialogs_references");
+		Fill(dialogs, f => f.EndsWith("Dialog") ? Types(typeof(TweenScale)) : null);
+		foreach (GameObject dialog in new[] { dialogs.bucksDialog, dialogs.keyDialog, dialogs.lockedIslandDialog })
+		{
+			Obj("btnOk", dialog, typeof(BoxCollider), typeof(eQuestDialogOkClick));
+			Inactive(dialog);
+		}
+		dialogs.bucksDialog.tag = "bucksDialog";
+		dialogs.keyDialog.tag = "keysDialog";
+		dialogs.lockedIslandDialog.tag = "questLocked";
+		Inactive(dialogs.blocker);
+	}
+
+	static GameObject Island(GameObject parent, string name)
+	{
+		return Obj(name, parent, typeof(BoxCollider), typeof(eQuestIslandClick));
+	}
+
+	/// <summary>A quest card prefab: twelve cells numbered from 1, the painting, the texts and its close button.</summary>
+	static GameObject QuestCard(string name)
+	{
+		Engine.buildingAssets = true;
+		pQuestCardReferences card = Add<pQuestCardReferences>(null, name);
+		card.cellsList = new List<GameObject>();
+		for (int id = 1; id <= 12; id++)
+		{
+			pQuestCellReferences cell = Add<pQuestCellReferences>(card.gameObject, "cell" + id);
+			Fill(cell);
+			cell.gameObject.AddComponent<BoxCollider>();
+			cell.gameObject.AddComponent<eQuestCellClick>().cellId = id;
+			card.cellsList.Add(cell.gameObject);
+		}
+		Fill(card, f => f == "paintingFader" ? Types(typeof(TweenAlpha)) : null);
+		Obj("btnClose", card.gameObject, typeof(BoxCollider), typeof(eQuestCardCloseClick));
+		Engine.buildingAssets = false;
+		return card.gameObject;
 	}
 }

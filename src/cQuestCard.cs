@@ -452,6 +452,8 @@ public static class cQuestCard {
             gPlayer.data.karmaType = 5;
 		}
 		
-		cHud.SetKarma ();
+		// The table's HUD is unloaded while the quest is open; cHud.OnOpen sets the button on return.
+		if (!gSimulation.mainSceneUnloaded)
+			cHud.SetKarma ();
 	}
 }
