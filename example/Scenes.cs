@@ -20,6 +20,7 @@ public static class Scenes
 	public const string Lab = "SceneCoinLab";
 	public const string Shop = "SceneShop";
 	public const string Quest = "SceneQuest";
+	public const string Options = "SceneOptions";
 	public const string Table = "Table";
 	const int DropLayer = 10;
 
@@ -34,6 +35,7 @@ public static class Scenes
 		Engine.AddScene(Cabinet, BuildCabinet);
 		Engine.AddScene(Lab, BuildLab);
 		Engine.AddScene(Quest, BuildQuest);
+		Engine.AddScene(Options, BuildOptions);
 		foreach (string card in new[] { "Cannon", "Shield", "Dozer", "Tornado" }) Engine.resources[card] = QuestCard(card);
 		Engine.resources["tornado"] = Engine.resources["Tornado"];
 		Engine.buildingAssets = true;
@@ -153,6 +155,7 @@ public static class Scenes
 		pAudioReferences audio = Add<pAudioReferences>(permanent, "AudioReferences");
 		audio.gameObject.AddComponent<AudioSource>();
 		Fill(audio);
+		Inactive(audio.BGMusicQuest.gameObject);
 
 		pTutorialReferences tutorial = Add<pTutorialReferences>(permanent, "TutorialReferences");
 		Fill(tutorial, f =>
@@ -473,5 +476,28 @@ public static class Scenes
 		Obj("btnClose", card.gameObject, typeof(BoxCollider), typeof(eQuestCardCloseClick));
 		Engine.buildingAssets = false;
 		return card.gameObject;
+	}
+	// ------------------------------------------------------------------ options
+
+	static void BuildOptions()
+	{
+		pUIOptionReferences options = Screen<pUIOptionReferences>("SceneOptions", typeof(eOptionSceneHelper), "UIOptionReferences", f =>
+		{
+			switch (f)
+			{
+				case "btnSoundOn": return Types(typeof(BoxCollider), typeof(eSoundOn));
+				case "btnSoundOff": return Types(typeof(BoxCollider), typeof(eSoundOff));
+				case "btnMusicOn": return Types(typeof(BoxCollider), typeof(eMusicOn));
+				case "btnMusicOff": return Types(typeof(BoxCollider), typeof(eMusicOff));
+				case "btnNotificationsOn": return Types(typeof(BoxCollider), typeof(eNotificationsOn));
+				case "btnNotifcationsOff": return Types(typeof(BoxCollider), typeof(eNotificationsOff));
+				case "OfflineRegenMin": return Types(typeof(UIAnchor));
+				case "dialogGroup": return Types(typeof(TweenScale));
+				default: return null;
+			}
+		});
+		Obj("btnOk", options.dialogGroup, typeof(BoxCollider), typeof(eStatsDialogOk));
+		Inactive(options.dialogGroup);
+		Inactive(options.dialogBlocker);
 	}
 }

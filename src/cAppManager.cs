@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The start of the game, once the loading scene has the economy: the economy, then the player
-/// (the saved game, or a new player from the economy's defaults), then the main scene.
+/// (the saved game, or a new player from the economy's defaults) and its music setting, then the
+/// main scene.
 /// </summary>
 public static class cAppManager
 {
@@ -11,6 +12,7 @@ public static class cAppManager
 		cSettingsLoader.LoadEconomy(economy);
 		cSettingsLoader.LoadPrefs();
 		cChinaAnalytics.Initialize();
+		cOptions.Initialize();
 		Application.LoadLevelAsync("SceneMain");
 	}
 }
