@@ -76,6 +76,11 @@ public class AppstateHelper : MonoBehaviour {
             lastTickStamp = Time.time;
             cBanker.TickRegenCounter();
             cTutorial.Tick();
+            // One stats row per cycle while the balancing automation runs.
+            if (cStats.isAutomationOn && Time.time - cStats.cycleStamp >= cStats.cyclePeriod) {
+                cStats.cycleStamp = Time.time;
+                cStats.WriteStatsLine();
+            }
         }
         cCoinLab.Tick();
 		

@@ -21,6 +21,7 @@ public static class cBanker
 	public static void CollectCoin(float percentage)
 	{
 		gSimulation.coinsBanked++;
+		if (cStats.isAutomationOn) cStats.stats.coinsBanked++;
 		cHud.SetCoinText(cData.AddCoins(1).ToString());
 		cHud.GlowCoinCounter();
 		cData.AddCoinScore(1);
@@ -36,6 +37,7 @@ public static class cBanker
 	{
 		int bonusCoins = cData.GetCoinsForBonusCoin();
 		gPlayer.dataExt.bonusCoins += bonusCoins;
+		if (cStats.isAutomationOn) cStats.stats.bonusCoinsBanked += bonusCoins;
 		cHud.UpdateGoldBarCount();
 		CollectSpecial(cBlastOuts.Kind.bonusCoin, bonusCoins, percentage, cAudio.Sound.bonusCoins);
 	}
@@ -44,6 +46,7 @@ public static class cBanker
 	{
 		int dollars = cData.GetDollarsForPremiumCoin();
 		cData.AddDollars(dollars);
+		if (cStats.isAutomationOn) cStats.stats.partyBucks += dollars;
 		CollectSpecial(cBlastOuts.Kind.premiumCoin, dollars, percentage, cAudio.Sound.dollarCoin);
 	}
 
@@ -128,6 +131,7 @@ public static class cBanker
 	public static void CollectSideKarma()
 	{
 		gSimulation.coinsGuttered++;
+		if (cStats.isAutomationOn) cStats.stats.coinsGuttered++;
 		cData.AddKarma(gEconomy.generalSettings.coinsToKarma);
 		cHud.UpdateKarmaFill();
 	}

@@ -30,6 +30,10 @@ public class eMainSceneHelper : MonoBehaviour
         {
             gSimulation.mainSceneLoadedFirstTime = false;
             cTutorial.Initialize();
+            // A saved tutorial goes on from its step, shown again; a step that needs another screen
+            // goes back to the step that opens it, since the game starts on the table.
+            while (gPlayer.data.inTutorialMode && gPlayer.data.tutorialId > 0 && cTutorialDefs.GetDefinition(gPlayer.data.tutorialId).requiresUI != cUI.UI.none) gPlayer.data.tutorialId--;
+            if (gPlayer.data.inTutorialMode && gPlayer.data.tutorialId >= 0) gPlayer.data.tutorialId--;
             cTutorial.NextStep();
             cTutorial.EnableTapHere();
         }

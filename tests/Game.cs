@@ -19,6 +19,9 @@ public sealed class Game : IDisposable
 			RedirectStandardError = true,
 			UseShellExecute = false,
 		};
+		// The game's working folder is the data folder, so that a file it writes there goes with it.
+		Directory.CreateDirectory(Data);
+		start.WorkingDirectory = Data;
 		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Example.dll"));
 		start.ArgumentList.Add("--data");
 		start.ArgumentList.Add(Data);
