@@ -34,6 +34,7 @@ public static class Scenes
 		Engine.AddScene(Wheel, BuildWheel);
 		Engine.AddScene(Cabinet, BuildCabinet);
 		Engine.AddScene(Lab, BuildLab);
+		Engine.AddScene(Shop, () => Inactive(Screen<pUIShopReferences>("SceneShop", typeof(eShopSceneHelper), "UIShopReferences", f => f == "dlgGroup" ? Types(typeof(TweenScale)) : null).dlgGroup));
 		Engine.AddScene(Quest, BuildQuest);
 		Engine.AddScene(Options, BuildOptions);
 		foreach (string card in new[] { "Cannon", "Shield", "Dozer", "Tornado" }) Engine.resources[card] = QuestCard(card);
@@ -41,7 +42,6 @@ public static class Scenes
 		Engine.buildingAssets = true;
 		Engine.resources["QuestCardBottomBar"] = Fill(Add<pQuestCardBottomBarReferences>(null, "QuestCardBottomBar"));
 		Engine.buildingAssets = false;
-		Engine.AddScene(Shop, () => Inactive(Screen<pUIShopReferences>("SceneShop", typeof(eShopSceneHelper), "UIShopReferences", f => f == "dlgGroup" ? Types(typeof(TweenScale)) : null).dlgGroup));
 	}
 
 	// ------------------------------------------------------------------ helpers

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 /// <summary>
 /// Runs the example host as a player would: a new process for each start, with the commands typed
@@ -8,6 +10,15 @@ using System.IO;
 /// </summary>
 public sealed class Game : IDisposable
 {
+	/// <summary>The tutorial's own skip, from a new player's start.</summary>
+	public static readonly string[] SkipTutorial = { "click eSkipTapped", "click eSkipConfirm", "wait 3" };
+
+	/// <summary>The commands of a session made of parts.</summary>
+	public static string[] Session(params IEnumerable<string>[] parts)
+	{
+		return parts.SelectMany(p => p).ToArray();
+	}
+
 	public readonly string Data = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
 
 	public string Run(params string[] commands)

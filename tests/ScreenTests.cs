@@ -1,16 +1,10 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game;
 
 public class ScreenTests
 {
-	static readonly string[] SkipTutorial = { "click eSkipTapped", "click eSkipConfirm", "wait 3" };
-
-	static string[] Session(params string[][] parts)
-	{
-		return parts.SelectMany(p => p).ToArray();
-	}
-
 	[Fact]
 	public void ASpinWithATokenWinsAPrizeAndWithNoneOffersTokensAndSpendsNothing()
 	{

@@ -2,19 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game;
 
 public class TableTests
 {
-	static readonly string[] SkipTutorial = { "click eSkipTapped", "click eSkipConfirm", "wait 3" };
-
 	static IEnumerable<string> Times(int n, params string[] commands)
 	{
 		return Enumerable.Repeat(commands, n).SelectMany(c => c);
-	}
-
-	static string[] Session(params IEnumerable<string>[] parts)
-	{
-		return parts.SelectMany(p => p).ToArray();
 	}
 
 	/// <summary>Puts one of each named dev-spawner coin on the table, through the game's spawner screen.</summary>
