@@ -27,7 +27,6 @@ public class eKarmaClicked : MonoBehaviour
                 cTable.DoTornado();
             }
             cTutorial.TriggerCallback(cTutorial.Trigger.karmaTapped);
-            cHud.ResetKarma();
             if (gPlayer.data.karma >= gEconomy.generalSettings.maxKarma)
             {
                 cAnalyticsInterface.LogKarmaButton("Karma Usage", "Karma Max");
@@ -39,6 +38,7 @@ public class eKarmaClicked : MonoBehaviour
             else {
                 cAnalyticsInterface.LogKarmaButton("Karma Usage", "Karma Low");
             }
+            cHud.ResetKarma();
             cHud.DisableTapHere();
         }
     }

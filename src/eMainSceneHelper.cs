@@ -28,7 +28,6 @@ public class eMainSceneHelper : MonoBehaviour
 
         if (gSimulation.mainSceneLoadedFirstTime)
         {
-            gSimulation.mainSceneLoadedFirstTime = false;
             cTutorial.Initialize();
             // A saved tutorial goes on from its step, shown again; a step that needs another screen
             // goes back to the step that opens it, since the game starts on the table.
@@ -54,6 +53,7 @@ public class eMainSceneHelper : MonoBehaviour
             cNotifications.ProcessNotifications();
             showWelcomeBackDialog();
         }
+        gSimulation.mainSceneLoadedFirstTime = false;
         gSimulation.initComplete = true;
 
         if (gPlayer.data.inTutorialMode)

@@ -11,6 +11,7 @@ public class KarmaTests
 				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield");
 
 			Assert.Contains("audio: coinShield", output);
+			Assert.Contains("Karma Usage {Karma=Karma Max}", output);
 			Assert.Contains("data.karma = 0", output);
 			Assert.Contains("open: shieldLeftWall", output);
 			Assert.EndsWith("> screen shield\nactiveId: mainMenu\n", output);

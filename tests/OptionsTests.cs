@@ -47,9 +47,7 @@ public class OptionsTests
 		using (Game game = new Game())
 		{
 			game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "tap 320 480", "wait 1", "pause");
-			string prefs = Path.Combine(game.Data, "playerprefs.json");
-			File.WriteAllText(prefs, Regex.Replace(File.ReadAllText(prefs), "(timeStamp\\\\u003E)([0-9.]+)",
-				m => m.Groups[1].Value + (double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) - 120).ToString(CultureInfo.InvariantCulture)));
+			MoveLeaveTimeBack(game, 120);
 
 			string output = game.Run("resume", "player data.coins", "screen welcome", "labels earnedCoins", "click eHudDialogOk", "wait 1",
 				"pause", "resume", "screen welcome");
@@ -60,6 +58,31 @@ public class OptionsTests
 			Assert.DoesNotContain("welcomeDialogGroup", output.Substring(output.LastIndexOf("> screen welcome")));
 			Assert.Equal("", game.Errors);
 		}
+	}
+
+	[Fact]
+	public void AColdStartAfterTimeAwayAddsCoinsAndWelcomesBack()
+	{
+		using (Game game = new Game())
+		{
+			game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "tap 320 480", "wait 1", "tap 320 480", "wait 1", "tap 320 480", "wait 1", "pause", "key escape");
+			MoveLeaveTimeBack(game, 600);
+
+			string output = game.Run("player data.coins", "screen welcome", "labels earnedCoins");
+
+			Assert.Contains("data.coins = 50", output);
+			Assert.Contains("open: UIHudDialogReferences/welcomeDialogGroup", output);
+			Assert.Contains("UIHudDialogReferences/earnedCoins: 3", output);
+			Assert.Equal("", game.Errors);
+		}
+	}
+
+	/// <summary>Moves the saved leave time back, as if that many seconds had passed.</summary>
+	static void MoveLeaveTimeBack(Game game, int seconds)
+	{
+		string prefs = Path.Combine(game.Data, "playerprefs.json");
+		File.WriteAllText(prefs, Regex.Replace(File.ReadAllText(prefs), "(timeStamp\\\\u003E)([0-9.]+)",
+			m => m.Groups[1].Value + (double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) - seconds).ToString(CultureInfo.InvariantCulture)));
 	}
 
 	[Fact]
