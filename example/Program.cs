@@ -44,7 +44,7 @@ public static class Program
 			case "frames": for (int i = int.Parse(cmd[1]); i > 0 && !Engine.quitRequested; i--) Engine.Frame(); break;
 			case "wait":
 				float until = Time.time + float.Parse(cmd[1]);
-				while (Time.time < until && !Engine.quitRequested) Engine.Frame();
+				while (Time.time < until && !Engine.quitRequested && !Engine.paused) Engine.Frame();
 				break;
 			case "sleep":
 				DateTime end = DateTime.Now.AddSeconds(double.Parse(cmd[1]));
@@ -57,6 +57,7 @@ public static class Program
 				break;
 			case "click":
 				GameObject button = Button(cmd);
+				if (button == null) break;
 				// NGUI sends no click to a button whose collider is switched off.
 				if (button.GetComponent<Collider>() != null && !button.GetComponent<Collider>().enabled) Console.WriteLine("switched off: " + button.name);
 				else button.SendMessage("OnClick");
@@ -64,6 +65,7 @@ public static class Program
 				break;
 			case "drag":
 				GameObject dragged = Button(cmd.Take(2).ToArray());
+				if (dragged == null) break;
 				// The touch is at X,Y from the object's centre (NGUI's last hit).
 				UICamera.lastHit = new RaycastHit { point = dragged.transform.position + (cmd.Length > 5 ? new Vector3(float.Parse(cmd[4]), float.Parse(cmd[5]), 0) : Vector3.zero) };
 				dragged.SendMessage("OnDrag", new Vector2(float.Parse(cmd[2]), float.Parse(cmd[3])));
@@ -83,6 +85,8 @@ public static class Program
 			case "screen": PrintScreen(cmd.Length > 1 ? cmd[1] : null); break;
 			default: Console.WriteLine("unknown command: " + cmd[0]); break;
 		}
+		// A screen that a command opens has loaded, and what waits on its load has run, before the next command.
+		while (Engine.Loading && !Engine.quitRequested && !Engine.paused) Engine.Frame();
 	}
 
 	static Type FindType(string name)
@@ -95,15 +99,22 @@ public static class Program
 		return Engine.Objects.FirstOrDefault(go => go.activeInHierarchy && match(go));
 	}
 
-	/// <summary>The active object carrying the handler (with that name and field values), else a new button with it in the open screen.</summary>
+	/// <summary>
+	/// The open object on screen carrying the handler (with that name and field values); a new button
+	/// with it in the open screen if no open object carries it; else none, and says why.
+	/// </summary>
 	static GameObject Button(string[] cmd)
 	{
 		Type type = FindType(cmd[1]);
 		Dictionary<string, string> options = cmd.Skip(2).Select(o => o.Split('=', 2)).ToDictionary(o => o[0], o => o[1]);
 		string name;
 		options.TryGetValue("name", out name);
-		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go, options));
-		if (button == null)
+		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go, options) && OnScreen(go.transform));
+		if (button == null && Oldest(go => go.GetComponent(type) != null) != null)
+		{
+			Console.WriteLine("none on screen: " + string.Join(" ", cmd.Skip(1)));
+		}
+		else if (button == null)
 		{
 			button = new GameObject(name ?? cmd[1]);
 			string parent;
@@ -117,6 +128,14 @@ public static class Program
 			}
 		}
 		return button;
+	}
+
+	/// <summary>Whether no UIAnchor of the object or its parents pushes it off screen.</summary>
+	static bool OnScreen(Transform t)
+	{
+		UIAnchor anchor = t.GetComponent<UIAnchor>();
+		if (anchor != null && (Math.Abs(anchor.relativeOffset.x) >= 1 || Math.Abs(anchor.relativeOffset.y) >= 1)) return false;
+		return t.parent == null || OnScreen(t.parent);
 	}
 
 	/// <summary>Whether the fields of the object's components hold the values that the command gives.</summary>

@@ -151,6 +151,8 @@ public static class Scenes
 		AppstateHelper app = permanent.GetComponent<AppstateHelper>();
 		Fill(app.uiLabNotification.GetComponent<pLabNotifications>());
 		Inactive(app.uiLabNotification);
+		Inactive(app.purchaseDlgGroup);
+		Inactive(app.shopDlgBlocker);
 
 		pAudioReferences audio = Add<pAudioReferences>(permanent, "AudioReferences");
 		audio.gameObject.AddComponent<AudioSource>();
@@ -271,7 +273,7 @@ public static class Scenes
 			if (f.StartsWith("plusOne")) return Types(typeof(UIAnchor), typeof(ePlusOneUpdate));
 			if (f.StartsWith("karmaFill") && f.EndsWith("Obj")) return Types(typeof(UIFilledSprite));
 			if (f.EndsWith("Disabled")) return Types(typeof(UIAnchor), typeof(UISprite));
-			if (f.StartsWith("karmaBtn") && !f.EndsWith("Bg")) return Types(typeof(UIAnchor), typeof(UIImageButton));
+			if (f.StartsWith("karmaBtn") && !f.EndsWith("Bg")) return Types(typeof(UIAnchor), typeof(UIImageButton), typeof(BoxCollider), typeof(eKarmaClicked));
 			if (f == "karmaPotionBtnCount") return Types(typeof(UILabel));
 			return null;
 		});
@@ -295,6 +297,17 @@ public static class Scenes
 		}
 
 		Obj("btnClose", dialogs.instantKarmaDialogGroup, typeof(BoxCollider), typeof(eInstandKarmaCloseClick)).GetComponent<eInstandKarmaCloseClick>().dialogGrpoup = dialogs.instantKarmaDialogGroup;
+		// The instant-karma dialog holds its parts; its buttons fire karma types 1 to 5, the quake one being a button the code never looks up.
+		foreach (GameObject part in new[] { dialogs.tornadoLockBtn, dialogs.tornadoUnLockBtn, dialogs.instantKarmaCount.gameObject, dialogs.instantKarmaCannonBtn,
+			dialogs.instantKarmaShieldBtn, dialogs.instantKarmaDozerBtn, dialogs.instantKarmaBuyBtn, dialogs.instantKarmaDlgCount })
+			part.transform.parent = dialogs.instantKarmaDialogGroup.transform;
+		GameObject[] karmaButtons = { dialogs.instantKarmaShieldBtn, Obj("instantKarmaQuakeBtn", dialogs.instantKarmaDialogGroup), dialogs.instantKarmaDozerBtn,
+			dialogs.instantKarmaCannonBtn, dialogs.tornadoUnLockBtn };
+		for (int i = 0; i < karmaButtons.Length; i++)
+		{
+			karmaButtons[i].AddComponent<BoxCollider>();
+			karmaButtons[i].AddComponent<eInstantKarmaClick>().karmaType = i + 1;
+		}
 
 		pNotificationRefs notice = Add<pNotificationRefs>(null, "NotificationReferences");
 		Fill(notice, f => f == "dialogGroup" ? Types(typeof(BoxCollider), typeof(eNoticeTapped)) : null);

@@ -7,8 +7,8 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time { get; private set; }
-		public static float deltaTime { get; private set; }
+		public static float time { get; internal set; }
+		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 
 		internal static void Advance()

@@ -22,6 +22,8 @@ namespace UnityEngine
 		/// <summary>While set, new objects are assets (prefabs): not in the scene and never woken.</summary>
 		public static bool buildingAssets;
 		public static bool quitRequested;
+		/// <summary>Set between OnApplicationPause(true) and (false): no frame runs.</summary>
+		public static bool paused;
 		public static Vector3 mousePosition;
 		public static KeyCode keyDown = KeyCode.None;
 		/// <summary>The next GUI.Button drawn with this text returns true.</summary>
@@ -30,6 +32,8 @@ namespace UnityEngine
 		public static bool billingAnswersPaid;
 
 		static List<GameObject> pendingWake;
+		static float fixedTime;
+		static int pendingLoads;
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static readonly List<Action> endOfFrame = new List<Action>();
 		static readonly List<Routine> routines = new List<Routine>();
@@ -38,6 +42,8 @@ namespace UnityEngine
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 		/// <summary>The components of an object, for the host's lookups.</summary>
 		public static IEnumerable<Component> Components(GameObject go) { return go.components.ToArray(); }
+		/// <summary>Whether a scene load is pending, or a coroutine still waits on one.</summary>
+		public static bool Loading { get { return pendingLoads > 0 || routines.Exists(r => r.wait is AsyncOperation); } }
 		public static void AddScene(string name, Action build) { scenes[name] = build; }
 
 		/// <summary>Runs at the end of the current frame.</summary>
@@ -89,6 +95,7 @@ namespace UnityEngine
 		/// <summary>OnApplicationPause to every active object.</summary>
 		public static void Pause(bool paused)
 		{
+			Engine.paused = paused;
 			foreach (Component c in LiveComponents()) Call(c, "OnApplicationPause", paused);
 		}
 
@@ -168,13 +175,21 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>One frame: 0.02 s of game time, one FixedUpdate and one Update.</summary>
+		/// <summary>
+		/// One frame: 0.02 s of game time times timeScale, a FixedUpdate for each 0.02 s of game
+		/// time (with that step's time and deltaTime), and one Update. None while paused.
+		/// </summary>
 		public static void Frame()
 		{
+			if (paused) { keyDown = KeyCode.None; guiButton = null; return; }
 			Time.Advance();
 			foreach (Component c in LiveComponents())
 				if (Runs(c) && !c.started && c is MonoBehaviour) { c.started = true; Call(c, "Start"); }
-			Phase("FixedUpdate");
+			float frameTime = Time.time, frameDelta = Time.deltaTime;
+			Time.deltaTime = 0.02f;
+			while (fixedTime < frameTime - 0.01f) { fixedTime += 0.02f; Time.time = fixedTime; Phase("FixedUpdate"); }
+			Time.time = frameTime;
+			Time.deltaTime = frameDelta;
 			Phase("Update");
 			TickRoutines();
 			Phase("LateUpdate");
@@ -246,7 +261,8 @@ namespace UnityEngine
 		internal static AsyncOperation RequestLoad(string name, bool additive)
 		{
 			AsyncOperation op = new AsyncOperation();
-			Later(() => { Load(name, additive); op.isDone = true; });
+			pendingLoads++;
+			Later(() => { pendingLoads--; Load(name, additive); op.isDone = true; });
 			return op;
 		}
 

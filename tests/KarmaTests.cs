@@ -7,9 +7,10 @@ public class KarmaTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked",
+			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eKarmaClicked", "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked",
 				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield");
 
+			Assert.DoesNotContain("audio: karmaCollect", output.Substring(0, output.IndexOf("> click eEditorClick")));
 			Assert.Contains("audio: coinShield", output);
 			Assert.Contains("Karma Usage {Karma=Karma Max}", output);
 			Assert.Contains("data.karma = 0", output);

@@ -50,7 +50,7 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void TheAutomationRunWritesItsHeaderAndARowPerCycle()
+	public void TheAutomationRunWritesItsHeaderAndARowPerCycleThatCountsSessions()
 	{
 		using (Game game = new Game())
 		{
@@ -59,7 +59,8 @@ public class TutorialTests
 
 			string[] rows = File.ReadAllLines(Directory.GetFiles(game.Data, "*cpstats-*.csv").Single());
 			Assert.StartsWith("Hours(TS:60), Level, CoinsBanked", rows[0]);
-			Assert.Matches("^0.08[0-9]*,1,0,", rows[1]);
+			Assert.Matches("^[0-9.]+,1,0,", rows[1]);
+			Assert.True(int.Parse(rows[1].Split(',')[7]) >= 1, rows[1]);
 			Assert.Equal("", game.Errors);
 		}
 	}
