@@ -1,4 +1,5 @@
 using Xunit;
+using static Game;
 
 public class KarmaTests
 {
@@ -7,8 +8,8 @@ public class KarmaTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eKarmaClicked", "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked",
-				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield");
+			string output = game.Run(Session(SkipTutorial, new[] { "click eKarmaClicked", "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked",
+				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield" }));
 
 			Assert.DoesNotContain("audio: karmaCollect", output.Substring(0, output.IndexOf("> click eEditorClick")));
 			Assert.Contains("audio: coinShield", output);
@@ -25,9 +26,9 @@ public class KarmaTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3",
+			string output = game.Run(Session(SkipTutorial, new[] { "click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3",
 				"wait 1", "player data.karma", "player instantKarma", "click eEditorClick", "click ePlusPotion count=-2", "click eCloseClicked", "wait 1",
-				"click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3", "screen needPotionDlgGroup", "click eHudDialogOk", "wait 1", "player instantKarma");
+				"click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3", "screen needPotionDlgGroup", "click eHudDialogOk", "wait 1", "player instantKarma" }));
 
 			Assert.Contains("data.karma = 100", output);
 			Assert.Contains("data.karmaType = 3", output);

@@ -1,4 +1,5 @@
 using Xunit;
+using static Game;
 
 public class LabTests
 {
@@ -7,9 +8,9 @@ public class LabTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eEditorClick", "click ePrizeMaxOut", "click eCloseClicked",
+			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePrizeMaxOut", "click eCloseClicked",
 				"wait 1", "click eLabClick", "wait 1", "click eResearchBtnClicked index=1", "player prize10[2].total", "labels Notification/title",
-				"click eSpeedUpBtnClicked index=1", "wait 2", "click eLabCloseClick", "wait 1", "key escape");
+				"click eSpeedUpBtnClicked index=1", "wait 2", "click eLabCloseClick", "wait 1", "key escape" }));
 			string next = game.Run("player levelBonus", "player dollars");
 
 			Assert.Contains("data.prize10[2].totalCount = 99", output);
@@ -26,8 +27,8 @@ public class LabTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eLabClick", "wait 1",
-				"click eResearchBtnClicked index=1", "wait 1", "screen dlgNeedRecipe", "player levelBonus");
+			string output = game.Run(Session(SkipTutorial, new[] { "click eLabClick", "wait 1",
+				"click eResearchBtnClicked index=1", "wait 1", "screen dlgNeedRecipe", "player levelBonus" }));
 
 			Assert.Contains("open: SceneCoinLab/UICoinLabReferences/dlgNeedRecipeRegular0", output);
 			Assert.DoesNotContain("audio: upgradeStarted", output);
@@ -41,9 +42,9 @@ public class LabTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eLabClick", "wait 1",
+			string output = game.Run(Session(SkipTutorial, new[] { "click eLabClick", "wait 1",
 				"click eInstantUpgradeClicked index=1", "wait 1", "click eInstantUpgradeClicked index=1", "wait 1", "click eInstantUpgradeClicked index=1", "wait 1",
-				"player dollars", "player levelBonus", "screen dlgNeedDollars");
+				"player dollars", "player levelBonus", "screen dlgNeedDollars" }));
 
 			Assert.Contains("data.dollars = 0", output);
 			Assert.Contains("data.levelBonusCoin = 3", output);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game;
 
 public class OptionsTests
 {
@@ -11,8 +12,8 @@ public class OptionsTests
 	{
 		using (Game game = new Game())
 		{
-			string first = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eOptionsClick", "wait 1", "click eSoundOff", "click eMusicOff",
-				"screen btn", "click eOptionsClose", "wait 1", "key escape");
+			string first = game.Run(Session(SkipTutorial, new[] { "click eOptionsClick", "wait 1", "click eSoundOff", "click eMusicOff",
+				"screen btn", "click eOptionsClose", "wait 1", "key escape" }));
 			string next = game.Run("trigger eObjectCollected smallCoin", "screen BGMusic", "click eOptionsClick", "wait 1", "screen btn");
 
 			Assert.Contains("open: SceneOptions/UIOptionReferences/btnSoundOff", first);
@@ -29,8 +30,8 @@ public class OptionsTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "tap 320 480", "click eOptionsClick", "wait 1", "click eStatsTapped",
-				"labels UIOptionReferences", "click eStatsDialogOk", "screen dialogGroup");
+			string output = game.Run(Session(SkipTutorial, new[] { "tap 320 480", "click eOptionsClick", "wait 1", "click eStatsTapped",
+				"labels UIOptionReferences", "click eStatsDialogOk", "screen dialogGroup" }));
 
 			Assert.Contains("UIOptionReferences/level: 1", output);
 			Assert.Contains("UIOptionReferences/currentCoins: 49", output);
@@ -46,7 +47,7 @@ public class OptionsTests
 	{
 		using (Game game = new Game())
 		{
-			game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "tap 320 480", "wait 1", "pause");
+			game.Run(Session(SkipTutorial, new[] { "tap 320 480", "wait 1", "pause" }));
 			MoveLeaveTimeBack(game, 120);
 
 			string output = game.Run("resume", "player data.coins", "screen welcome", "labels earnedCoins", "click eHudDialogOk", "wait 1",
@@ -65,7 +66,7 @@ public class OptionsTests
 	{
 		using (Game game = new Game())
 		{
-			game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "tap 320 480", "wait 1", "tap 320 480", "wait 1", "tap 320 480", "wait 1", "pause", "key escape");
+			game.Run(Session(SkipTutorial, new[] { "tap 320 480", "wait 1", "tap 320 480", "wait 1", "tap 320 480", "wait 1", "pause" }));
 			MoveLeaveTimeBack(game, 600);
 
 			string output = game.Run("player data.coins", "screen welcome", "labels earnedCoins");
@@ -90,8 +91,8 @@ public class OptionsTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run(new[] { "click eSkipTapped", "click eSkipConfirm", "wait 3", "click eHallOfFameClick", "screen Group" }
-				.Concat(Enumerable.Repeat("trigger eObjectCollected smallCoin", 40)).Concat(new[] { "wait 3", "screen Group", "click eHudDialogOk", "wait 3", "screen Group" }).ToArray());
+			string output = game.Run(Session(SkipTutorial, new[] { "click eHallOfFameClick", "screen Group" },
+				Enumerable.Repeat("trigger eObjectCollected smallCoin", 40), new[] { "wait 3", "screen Group", "click eHudDialogOk", "wait 3", "screen Group" }));
 			string[] screens = Regex.Split(output, "> screen Group\n");
 
 			Assert.Contains("open: UIHudDialogReferences/internetAvailableDlgGroup", output);
@@ -106,8 +107,8 @@ public class OptionsTests
 	{
 		using (Game game = new Game())
 		{
-			string first = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eSpawnerClick", "click SpawnKarma", "click SpawnRAND",
-				"click eCloseClicked", "wait 1.3", "tap 320 480", "wait 1", "screen", "key escape");
+			string first = game.Run(Session(SkipTutorial, new[] { "click eSpawnerClick", "click SpawnKarma", "click SpawnRAND",
+				"click eCloseClicked", "wait 1.3", "tap 320 480", "wait 1", "screen", "key escape" }));
 			string next = game.Run("screen");
 
 			Assert.Contains("open: Karma(Clone)", first);

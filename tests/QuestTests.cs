@@ -1,13 +1,12 @@
 using System.Collections.Generic;
-using System.Linq;
 using Xunit;
+using static Game;
 
 public class QuestTests
 {
 	static string[] OnTheCannonCard(params string[] commands)
 	{
-		return new[] { "click eSkipTapped", "click eSkipConfirm", "wait 3", "click eQuestClicked", "wait 1", "click eQuestIslandClick name=island_cannon", "wait 1" }
-			.Concat(commands).ToArray();
+		return Session(SkipTutorial, new[] { "click eQuestClicked", "wait 1", "click eQuestIslandClick name=island_cannon", "wait 1" }, commands);
 	}
 
 	[Fact]
@@ -30,8 +29,8 @@ public class QuestTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eQuestClicked", "wait 1",
-				"click eQuestIslandClick name=island_shield", "screen quest", "click eQuestDialogOkClick", "screen Dialog");
+			string output = game.Run(Session(SkipTutorial, new[] { "click eQuestClicked", "wait 1",
+				"click eQuestIslandClick name=island_shield", "screen quest", "click eQuestDialogOkClick", "screen Dialog" }));
 
 			Assert.Contains("open: SceneQuest/quest_card_dialogs_references/lockedIslandDialog", output);
 			Assert.DoesNotContain("Shield(Clone)", output);
@@ -61,8 +60,8 @@ public class QuestTests
 	{
 		using (Game game = new Game())
 		{
-			List<string> commands = new List<string> { "click eSkipTapped", "click eSkipConfirm", "wait 3", "click eEditorClick", "click ePrizeMaxOut",
-				"click ePlusDollars100", "click ePlusBonus count=100", "click eCloseClicked", "wait 1", "click eQuestClicked", "wait 1", "click eQuestIslandClick name=island_cannon", "wait 1" };
+			List<string> commands = new List<string>(Session(SkipTutorial, new[] { "click eEditorClick", "click ePrizeMaxOut",
+				"click ePlusDollars100", "click ePlusBonus count=100", "click eCloseClicked", "wait 1", "click eQuestClicked", "wait 1", "click eQuestIslandClick name=island_cannon", "wait 1" }));
 			for (int cell = 1; cell <= 12; cell++) commands.AddRange(new[] { "click eQuestCellClick cellId=" + cell, "wait 2" });
 			commands.AddRange(new[] { "player questCards[0].cardRevealState", "player karmaType", "click eQuestCardCloseClick", "screen Tick" });
 

@@ -3,16 +3,19 @@ using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class ShopTests
 {
+	/// <summary>A purchase of 50 coins in the shop, and what it shows.</summary>
+	static readonly string[] BuyFiftyCoins = Session(SkipTutorial, new[] { "click eShopClick", "wait 1", "click eBuyCoins amount=50", "wait 1", "player data.coins", "labels lblCoins" });
+
 	[Fact]
 	public void AShopPurchaseIsAnsweredUnpaidAndAddsNothing()
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eShopClick", "wait 1", "click eBuyCoins amount=50", "wait 1",
-				"player data.coins", "labels lblCoins");
+			string output = game.Run(BuyFiftyCoins);
 
 			Assert.Contains("billing: PAYCODE_01 -> OnOrderFailed", output);
 			Assert.Contains("data.coins = 50", output);
@@ -43,7 +46,7 @@ public class ShopTests
 				Engine.LoadScene(Scenes.Loading);
 				Engine.Frame();
 				Engine.Frame();
-				foreach (string command in new[] { "click eSkipTapped", "click eSkipConfirm", "wait 3", "click eShopClick", "wait 1", "click eBuyCoins amount=50", "wait 1", "player data.coins", "labels lblCoins" })
+				foreach (string command in BuyFiftyCoins)
 					Program.Execute(command.Split(' '));
 			}
 			finally

@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game;
 
 public class TutorialTests
 {
@@ -54,8 +55,8 @@ public class TutorialTests
 	{
 		using (Game game = new Game())
 		{
-			game.Run("click eSkipTapped", "click eSkipConfirm", "wait 3", "click eEditorClick", "click eStartAutomation", "click eCloseClicked",
-				"wait 400", "click eEditorClick", "click eStopAutomation");
+			game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click eStartAutomation", "click eCloseClicked",
+				"wait 400", "click eEditorClick", "click eStopAutomation" }));
 
 			string[] rows = File.ReadAllLines(Directory.GetFiles(game.Data, "*cpstats-*.csv").Single());
 			Assert.StartsWith("Hours(TS:60), Level, CoinsBanked", rows[0]);
