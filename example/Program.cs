@@ -99,9 +99,11 @@ public static class Program
 		return Engine.Objects.FirstOrDefault(go => go.activeInHierarchy && match(go));
 	}
 
+	static readonly HashSet<GameObject> made = new HashSet<GameObject>();
+
 	/// <summary>
 	/// The open object on screen carrying the handler (with that name and field values); a new button
-	/// with it in the open screen if no open object carries it; else none, and says why.
+	/// with it in the open screen if no open object that a scene built carries it; else none, and says why.
 	/// </summary>
 	static GameObject Button(string[] cmd)
 	{
@@ -110,13 +112,14 @@ public static class Program
 		string name;
 		options.TryGetValue("name", out name);
 		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go, options) && OnScreen(go.transform));
-		if (button == null && Oldest(go => go.GetComponent(type) != null) != null)
+		if (button == null && Oldest(go => go.GetComponent(type) != null && !made.Contains(go)) != null)
 		{
 			Console.WriteLine("none on screen: " + string.Join(" ", cmd.Skip(1)));
 		}
 		else if (button == null)
 		{
 			button = new GameObject(name ?? cmd[1]);
+			made.Add(button);
 			string parent;
 			if (options.TryGetValue("parent", out parent)) button.transform.parent = GameObject.Find(parent).transform;
 			button.AddComponent<BoxCollider>();

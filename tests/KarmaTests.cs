@@ -9,14 +9,16 @@ public class KarmaTests
 		using (Game game = new Game())
 		{
 			string output = game.Run(Session(SkipTutorial, new[] { "click eKarmaClicked", "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked",
-				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield" }));
+				"wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked", "player data.karma", "screen shield", "wait 15", "screen shield",
+				"click eSetKarma karmaType=4", "player data.karmaType" }));
 
 			Assert.DoesNotContain("audio: karmaCollect", output.Substring(0, output.IndexOf("> click eEditorClick")));
 			Assert.Contains("audio: coinShield", output);
 			Assert.Contains("Karma Usage {Karma=Karma Max}", output);
 			Assert.Contains("data.karma = 0", output);
 			Assert.Contains("open: shieldLeftWall", output);
-			Assert.EndsWith("> screen shield\nactiveId: mainMenu\n", output);
+			Assert.Contains("> screen shield\nactiveId: mainMenu\n>", output);
+			Assert.EndsWith("data.karmaType = 4\n", output);
 			Assert.Equal("", game.Errors);
 		}
 	}
