@@ -103,7 +103,7 @@ public static class Program
 
 	/// <summary>
 	/// The open object on screen carrying the handler (with that name and field values); a new button
-	/// with it in the open screen if no open object that a scene built carries it; else none, and says why.
+	/// with it in the open screen if no object that a scene built carries it, open or closed; else none, and says why.
 	/// </summary>
 	static GameObject Button(string[] cmd)
 	{
@@ -112,7 +112,7 @@ public static class Program
 		string name;
 		options.TryGetValue("name", out name);
 		GameObject button = Oldest(go => go.GetComponent(type) != null && (name == null || go.name == name) && Holds(go, options) && OnScreen(go.transform));
-		if (button == null && Oldest(go => go.GetComponent(type) != null && !made.Contains(go)) != null)
+		if (button == null && Engine.Objects.Any(go => go.GetComponent(type) != null && !made.Contains(go)))
 		{
 			Console.WriteLine("none on screen: " + string.Join(" ", cmd.Skip(1)));
 		}

@@ -498,12 +498,12 @@ public static class Scenes
 		{
 			switch (f)
 			{
-				case "btnSoundOn": return Types(typeof(BoxCollider), typeof(eSoundOn));
-				case "btnSoundOff": return Types(typeof(BoxCollider), typeof(eSoundOff));
-				case "btnMusicOn": return Types(typeof(BoxCollider), typeof(eMusicOn));
-				case "btnMusicOff": return Types(typeof(BoxCollider), typeof(eMusicOff));
-				case "btnNotificationsOn": return Types(typeof(BoxCollider), typeof(eNotificationsOn));
-				case "btnNotifcationsOff": return Types(typeof(BoxCollider), typeof(eNotificationsOff));
+				case "btnSoundOn": return Types(typeof(BoxCollider), typeof(eSoundOff));
+				case "btnSoundOff": return Types(typeof(BoxCollider), typeof(eSoundOn));
+				case "btnMusicOn": return Types(typeof(BoxCollider), typeof(eMusicOff));
+				case "btnMusicOff": return Types(typeof(BoxCollider), typeof(eMusicOn));
+				case "btnNotificationsOn": return Types(typeof(BoxCollider), typeof(eNotificationsOff));
+				case "btnNotifcationsOff": return Types(typeof(BoxCollider), typeof(eNotificationsOn));
 				case "OfflineRegenMin": return Types(typeof(UIAnchor));
 				case "dialogGroup": return Types(typeof(TweenScale));
 				default: return null;

@@ -28,10 +28,11 @@ public class KarmaTests
 	{
 		using (Game game = new Game())
 		{
-			string output = game.Run(Session(SkipTutorial, new[] { "click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3",
+			string output = game.Run(Session(SkipTutorial, new[] { "click eInstantKarmaClick karmaType=5", "click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3",
 				"wait 1", "player data.karma", "player instantKarma", "click eEditorClick", "click ePlusPotion count=-2", "click eCloseClicked", "wait 1",
 				"click eHudInstantKarmaClick", "click eInstantKarmaClick karmaType=3", "screen needPotionDlgGroup", "click eHudDialogOk", "wait 1", "player instantKarma" }));
 
+			Assert.Contains("none on screen: eInstantKarmaClick karmaType=5", output);
 			Assert.Contains("data.karma = 100", output);
 			Assert.Contains("data.karmaType = 3", output);
 			Assert.Contains("dataExt.instantKarmaCount = 2", output);
