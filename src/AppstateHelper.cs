@@ -23,6 +23,12 @@ public class AppstateHelper : MonoBehaviour {
 
     void Awake() {
 
+        // A second copy, from loading this scene again, goes, so the ticks run once a frame.
+        if (created) {
+            Destroy(gameObject);
+            return;
+        }
+        created = true;
         // Kept alive across scene loads so the ticks and pause handling keep running.
         DontDestroyOnLoad(gameObject);
     }

@@ -19,7 +19,7 @@ public class CoinFloatAway : MonoBehaviour
 		GameObject collectFx = (GameObject)Instantiate(cSpawner.coinRefData.pfx_prizeCollect, myPos, myRot);
 		collectFx.transform.parent = transform;
 		
-		transform.rotation = new Quaternion(90,0,0,0);
+		transform.rotation = Quaternion.Euler(90f, 0f, 0f);
 		((Transform)transform.GetChild(0)).transform.rotation = Quaternion.identity;
 		
 		// Coins on the right drift left, keeping them over the table.

@@ -636,6 +636,8 @@ public static class cCoinLab
             NGUITools.SetActive(refs.bg_karma, true);
             NGUITools.SetActive(refs.tab_coins, false);
             NGUITools.SetActive(refs.tab_special, false);
+            NGUITools.SetActive(refs.bg_coins, false);
+            NGUITools.SetActive(refs.bg_special, false);
         
             NGUITools.SetActive(refs.textCoinsOn, false);
             NGUITools.SetActive(refs.textKarmaOn, true);
@@ -683,6 +685,7 @@ public static class cCoinLab
             NGUITools.SetActive(refs.tab_coins, false);
             NGUITools.SetActive(refs.tab_karma, false);
             NGUITools.SetActive(refs.bg_karma, false);
+            NGUITools.SetActive(refs.bg_coins, false);
             
             NGUITools.SetActive(refs.textCoinsOn, false);
             NGUITools.SetActive(refs.textKarmaOn, false);

@@ -541,9 +541,8 @@ public static class cData
 		List<int> alternativeCoins = new List<int>();  //alternative coins to select from as list
 		foreach(KeyValuePair<string,mUpgradeSpecial> pair in gEconomy.upgradesSpecial)
 		{
-			// The table id is taken from the first character of the key only, so ids of 10 and
-			// above are read as their first digit.
-			int tableId = (int)Char.GetNumericValue(pair.Key[0]);
+			// The table id is the part of the key before its "_level".
+			int tableId = int.Parse(pair.Key.Split('_')[0]);
 			if(!alternativeCoins.Contains(tableId))
 			{
 				if(pair.Value.quality <= maxQuality)

@@ -639,8 +639,6 @@ public static class cHud
             if(cStats.isAutomationOn)
             {
                                 
-                // Type 5 has no branch here, so a tornado type only resets the meter without
-                // launching anything.
                 if (gPlayer.data.karmaType == 4)         // cannon
                 {
                     cTableCannon.Launch();
@@ -656,6 +654,10 @@ public static class cHud
                 else if (gPlayer.data.karmaType == 2)    // quake
                 {
                     cTable.DoCoinQuake();
+                }
+                else if (gPlayer.data.karmaType == 5)    // tornado
+                {
+                    cTable.DoTornado();
                 }
                 
                 // ResetKarma calls back into UpdateKarmaFill with karma set to 0. That inner call

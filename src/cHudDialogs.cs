@@ -32,8 +32,8 @@ public static class cHudDialogs
 
     /// <summary>
     /// Shows the level-up dialog, or queues it with its level when another dialog is up or the main
-    /// menu is not active. Analytics are logged before that check, so the event is recorded once
-    /// even if the dialog is queued.
+    /// menu is not active. Analytics are logged when the dialog shows, so the event is recorded
+    /// once even if the dialog is queued and replayed.
     /// </summary>
     public static void ShowLevelUpDialog(int plevel)
     {
@@ -41,7 +41,6 @@ public static class cHudDialogs
         {
             return;
         }
-        cAnalyticsInterface.LogLevelSessions("Level Up", plevel);
         if (dialogBusy || cUI.activeId != cUI.UI.mainMenu)
         {
             mHudDialogs info = new mHudDialogs();
@@ -50,6 +49,7 @@ public static class cHudDialogs
             qDialogs.Add(info);
             return;
         }
+        cAnalyticsInterface.LogLevelSessions("Level Up", plevel);
         dialogBusy = true;
         NGUITools.SetActiveSelf(refs.dialogBlocker, true);
         ActivateTween(refs.dlgLevelUpGroup);
@@ -156,22 +156,23 @@ public static class cHudDialogs
             NGUITools.SetActiveSelf(refs.dialogBlocker, false);
             NGUITools.SetActive(permRefs.shopDlgBlocker, false);
         }
-        // The need-potion dialog opens over the instant karma dialog. Closing it re-raises the
-        // main blocker and drops only the potion blocker, so the dialog underneath stays modal.
+        // The need-potion dialog may open over the instant karma dialog. Closing it drops the
+        // potion blocker and re-raises the main blocker while that dialog is still open, so the
+        // dialog underneath stays modal.
         if (currentDialogId == mHudDialogs.DialogId.needKarmaPotion)
         {
-            NGUITools.SetActiveSelf(refs.dialogBlocker, true);
+            NGUITools.SetActiveSelf(refs.dialogBlocker, refs.instantKarmaDialogGroup.activeSelf);
             NGUITools.SetActive(refs.needKarmaPotionDlgBlocker, false);
         }
         // Must be cleared before a queued dialog is shown, or that Show call would see busy and
-        // re-queue itself.
-        dialogBusy = false;
+        // re-queue itself. An instant karma dialog still open keeps it set, and nothing is replayed.
+        dialogBusy = refs.instantKarmaDialogGroup.activeSelf;
         cFireworks.StopFireworks();
-        if (qDialogs.Count > 0 && cUI.activeId == cUI.UI.mainMenu && cUI.openingUI == false)
+        if (qDialogs.Count > 0 && !dialogBusy && cUI.activeId == cUI.UI.mainMenu && cUI.openingUI == false)
         {
             mHudDialogs info = qDialogs[0];
 
-           // These queued types are dropped without being shown; their entries are still removed
+           // A queued set reward is dropped without being shown; its entry is still removed
            // below.
            if (info.id == mHudDialogs.DialogId.setReward)
            {
@@ -199,10 +200,12 @@ public static class cHudDialogs
             else
             if (info.id == mHudDialogs.DialogId.askForReview)
             {
+                ShowAskForReviewDialog();
             }
             else
             if (info.id == mHudDialogs.DialogId.postCard)
             {
+                ShowPostCardDialog();
             }
             else
             if (info.id == mHudDialogs.DialogId.weChatNotAvailable)
@@ -522,7 +525,7 @@ public static class cHudDialogs
             buttonPower.pressedSprite = "super_coin_shield_IK";
             refs.instantKarmaShieldBtn.transform.GetChild(0).GetComponent<UISprite>().spriteName = "super_coin_shield_IK";
             refs.instantKarmaShieldBtn.transform.GetChild(0).GetComponent<UISprite>().MakePixelPerfect();
-            NGUITools.SetActive(refs.instantKarmaShieldBtn, true);
+            NGUITools.SetActive(refs.instantKarmaShieldBtn, false);
             NGUITools.SetActive(refs.instantKarmaShieldBtn, true);
 
         }

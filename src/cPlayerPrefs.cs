@@ -48,18 +48,18 @@ public static class cPlayerPrefs
             return false;
         }          
         
+        XmlSerializer xmlSerializer = new XmlSerializer(typeof(mPlayer));
+        System.IO.StringReader stringReader = new System.IO.StringReader(savedString);
+        gPlayer.data = (mPlayer)xmlSerializer.Deserialize(stringReader);
+
+        gPlayer.dataExt.Load();
+
         string reviewedString=gPlayer.dataExt.appReviewed;
         // Any non-empty stored review marker means the review prompt was already accepted.
         if(reviewedString != string.Empty)
         {
             gSimulation.reviewDialogAccepted= true;
         }
-
-        XmlSerializer xmlSerializer = new XmlSerializer(typeof(mPlayer));
-        System.IO.StringReader stringReader = new System.IO.StringReader(savedString);
-        gPlayer.data = (mPlayer)xmlSerializer.Deserialize(stringReader);
-
-        gPlayer.dataExt.Load();
 
         // A null result wipes every stored preference, the extended data included, so the next
         // start begins fresh.

@@ -586,8 +586,8 @@ public static class cSettingsLoader
     }
 
     /// <summary>
-    /// An empty field or "-" reads as 0. float.Parse follows the current culture, so a decimal
-    /// point may fail under a comma-decimal locale.
+    /// An empty field or "-" reads as 0. The file writes a decimal point whatever the device's
+    /// locale.
     /// </summary>
     private static float toFloat(string val)
     {
@@ -595,7 +595,7 @@ public static class cSettingsLoader
         {
             return 0;
         }
-        return float.Parse(val);
+        return float.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     private static int toInt(string val)

@@ -88,7 +88,7 @@ public static class cStats
 
 		Debug.Log("Line:::" + line);
 
-		// Level 300 ends the run; after this done is set and later calls return at once.
+		// Level 300 ends the run; done is then set and later calls return at once until a new run.
 		if (gPlayer.data.level == 300) 
 		{
 			CloseStatsFile();
@@ -109,6 +109,7 @@ public static class cStats
 		writer.WriteLine ("Hours(TS:" + timeScale + "), Level, CoinsBanked, CoinsGuttered, BonusCoinsBanked, PartyBucks, AvgSessionLength, NumSessions, P1a,P1b,P1c, P2a,P2b,P2c, P3a,P3b,P3c, P4a,P4b,P4c, P5a,P5b,P5c, P6a,P6b,P6c, P7a,P7b,P7c, P8a,P8b,P8c, P9a,P9b,P9c, P10a,P10b,P10c, C1, C2, C3, C4, C5, C6, C7, C8, C9, C10, TU1, TU2, TU3, TU4, S1, S2, S3, S4");
 
 		stats = new mStats ();
+		done = false;
 
 		Time.timeScale = timeScale;
 		cycleStamp = Time.time;

@@ -62,6 +62,7 @@ public static class cTableShields
 				Debug.Log ("shield...." + duration.ToString());
 
 				launchStamp = Time.time;
+				stopIt = false;
 				refs.shieldLeft1.SetActive (true);
 				refs.shieldLeft2.SetActive (true);
 				refs.shieldLeft3.SetActive (true);

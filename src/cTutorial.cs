@@ -171,6 +171,7 @@ public static class cTutorial {
     }
     
     if (dialogRequested && Time.time - dialogRequestStamp > currentDialog.delayBeforeDisplay) {
+      currentDialog.fadeCountDownStamp = Time.time;
       currentDialog.isActive = true;
       dialogRequested = false;
       ShowDialogExec(currentDialog);
@@ -179,8 +180,8 @@ public static class cTutorial {
         
     if (!currentDialog.isActive) return;
 
-    // fadeCountDownStamp is set only by ReshowDialog in this class. For a reshown dialog the fade
-    // runs 7 seconds after the reshow.
+    // fadeCountDownStamp is set when the dialog shows, and again by ReshowDialog. For a reshown
+    // dialog the fade runs 7 seconds after the reshow.
     if (currentDialog.fadeEnabled && Time.time - currentDialog.fadeCountDownStamp > currentDialog.fadeTime) {
       FadeOutDialog();
       if (fadeOutLastDialog) fadeOutLastDialog = false;
@@ -269,6 +270,7 @@ public static class cTutorial {
     
     if (!def.showWelcome) NGUITools.SetActive(refs.imgWelcome, false);
     else {
+      NGUITools.SetActive(refs.imgWelcome, true);
       FadeIn(refs.imgWelcome);
     }
     
@@ -369,11 +371,11 @@ public static class cTutorial {
       
     if (trigger == currentDialog.nextStepTrigger1 || trigger == currentDialog.nextStepTrigger2) {
       
-      // The step returns without advancing only once prizesDropped exceeds prizeDropCount. For
-      // example, with prizeDropCount 0 the first drop gives 1 > 0 and returns.
+      // The step returns without advancing until prizesDropped reaches prizeDropCount. For
+      // example, with prizeDropCount 2 the first drop gives 1 < 2 and returns.
       if (trigger == Trigger.prizeDropped) {
         currentDialog.prizesDropped ++;
-        if (currentDialog.prizeDropCount < currentDialog.prizesDropped) {
+        if (currentDialog.prizesDropped < currentDialog.prizeDropCount) {
           return;
         }
       }

@@ -36,8 +36,7 @@ public static class cTutorialDefs
 		// These defaults cover every step. Any field a branch leaves unset keeps either this value
 		// or the type's default (false, 0 or null), so a step only needs to set what it changes.
 		def.showWelcome = false;
-		// The fade countdown starts when the definition is built, not when it is displayed, so
-		// delayBeforeDisplay is measured from the same moment.
+		// cTutorial.Tick starts the fade countdown again when the dialog is displayed.
 		def.fadeCountDownStamp = Time.time;
 		def.requestSpawn = false;
 		def.showArrow = false;

@@ -182,10 +182,9 @@ public class eObjectCollected : MonoBehaviour
 		for (int i=0; i<10; ++i) 
 		{
 			coinLevel = cCoinLab.GetLevelByCoinSlot (i);
-			// Level 10 or more ends the scan of the whole group, not just this slot, so later
-			// slots in the group are not checked.
+			// A slot at level 10 or more has nothing left to research, so it is skipped.
 			if (coinLevel >= 10) {
-				break;
+				continue;
 			}
 			mRecipe recipe = cData.GetRecipeForCoinUpgrade (cCoinLab.GetIdByCoinSlot (i), coinLevel);
 			// Only the count fields of this copy are decremented and passed to PlayerHasItems.
@@ -256,7 +255,7 @@ public class eObjectCollected : MonoBehaviour
 			
 			if(coinLevel >= 10)
 			{
-				break;
+				continue;
 			}
 			mRecipe recipe = cData.GetRecipeForKarmaUpgrade (cCoinLab.GetIdByKarmaSlot (i), coinLevel);
 			mRecipe tempRecipe = recipe;
@@ -321,7 +320,7 @@ public class eObjectCollected : MonoBehaviour
 			
 			if(coinLevel >= 10)
 			{
-				break;
+				continue;
 			}
 			mRecipe recipe = cData.GetRecipeForSpecialUpgrade (cCoinLab.GetIdBySpecialSlot (i), coinLevel);
 			mRecipe tempRecipe = recipe;

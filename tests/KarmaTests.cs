@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using static Game;
 
@@ -21,6 +23,15 @@ public class KarmaTests
 			Assert.EndsWith("data.karmaType = 4\n", output);
 			Assert.Equal("", game.Errors);
 		}
+		// Shields raised again just after they fell stay up.
+		using (Game game = new Game())
+		{
+			string[] raise = { "click eEditorClick", "click eOtherMaxKarma", "click eCloseClicked", "wait 1", "click eSetKarma karmaType=1", "click eKarmaClicked" };
+			string output = game.Run(Session(SkipTutorial, raise, new[] { "wait 13.5", "screen shieldLeftWall" }, raise, new[] { "wait 3", "screen shieldLeft1" }));
+
+			Assert.Contains("> screen shieldLeftWall\nactiveId: mainMenu\n>", output);
+			Assert.EndsWith("open: shieldLeft1\nopen: shieldLeft1/HolyShieldLight\nopen: shieldLeft1/HolyShieldStars\n", output);
+		}
 	}
 
 	[Fact]
@@ -39,6 +50,24 @@ public class KarmaTests
 			Assert.Contains("open: UIHudDialogReferences/needPotionDlgGroup", output);
 			Assert.Contains("billing: PAYCODE_09 -> OnOrderFailed", output);
 			Assert.EndsWith("dataExt.instantKarmaCount = 0\n", output);
+			Assert.Equal("", game.Errors);
+		}
+	}
+
+	[Fact]
+	public void ALevelUpWhileTheInstantKarmaDialogIsOpenShowsOnceItClosesAndTheNeedPotionDialogLeavesNoBlocker()
+	{
+		using (Game game = new Game())
+		{
+			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePlusPotion count=-3" }, Enumerable.Repeat("click ePlusLevelXP", 9), new[] { "click eCloseClicked", "wait 1",
+				"click eSpawnerClick", "click SpawnXP", "click SpawnRAND", "click eCloseClicked", "wait 1", "click eHudInstantKarmaClick", "trigger eObjectCollected xpCoin",
+				"wait 2", "click eInstantKarmaClick karmaType=3", "click eHudDialogCancel", "wait 1", "screen Group", "click eInstandKarmaCloseClick", "wait 1", "screen Group",
+				"click eHudDialogOk", "wait 1", "click eZeroPotionClick", "click eHudDialogCancel", "wait 1", "screen Blocker" }));
+
+			Assert.Single(Regex.Matches(output, "Level Up \\{Level=2\\}"));
+			Assert.Contains("> screen Group\nactiveId: mainMenu\nopen: UIHudDialogReferences/instantKarmaDialogGroup\n", output);
+			Assert.Contains("> screen Group\nactiveId: mainMenu\nopen: UIHudDialogReferences/dlgLevelUpGroup\n>", output);
+			Assert.EndsWith("> screen Blocker\nactiveId: mainMenu\n", output);
 			Assert.Equal("", game.Errors);
 		}
 	}

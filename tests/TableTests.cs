@@ -112,6 +112,29 @@ public class TableTests
 		}
 	}
 
+	/// <summary>The editor raises the XP coin to its top level and the level by levelOneClicks; XP coins then level up once, and OK closes the dialog.</summary>
+	static string[] LevelUpFrom(int levelOneClicks, int xpCoins)
+	{
+		return Session(new[] { "click eEditorClick" }, Times(9, "click ePlusLevelXP"), Times(levelOneClicks, "click ePlusLevel1"), new[] { "click eCloseClicked", "wait 1" },
+			Spawn(Enumerable.Repeat("SpawnXP", xpCoins).ToArray()), Times(xpCoins, "trigger eObjectCollected xpCoin"), new[] { "wait 3", "click eHudDialogOk", "wait 1", "screen dlg" });
+	}
+
+	[Fact]
+	public void AtLevelTenTheReviewDialogFollowsTheLevelUpAndOnceAcceptedDoesNotReturnAfterARestart()
+	{
+		using (Game game = new Game())
+		{
+			string first = game.Run(Session(SkipTutorial, LevelUpFrom(8, 4), new[] { "click eHudDialogOk", "wait 1", "key escape" }));
+			string second = game.Run(LevelUpFrom(4, 6));
+
+			Assert.Contains("analytics: LogEventWithParameters Level Up {Level=10}", first);
+			Assert.Contains("open: UIHudDialogReferences/dlgAskForReview", first);
+			Assert.Contains("analytics: LogEventWithParameters Level Up {Level=15}", second);
+			Assert.EndsWith("> screen dlg\nactiveId: mainMenu\n", second);
+			Assert.Equal("", game.Errors);
+		}
+	}
+
 	[Fact]
 	public void EachSpecialCoinDoesWhatItsKindDoes()
 	{
@@ -151,6 +174,15 @@ public class TableTests
 			Assert.Contains("audio: rewardUp", output);
 			Assert.DoesNotContain("UIHudDialogReferences/chipName: \n", output);
 			Assert.Equal("", game.Errors);
+		}
+		// With the first coin slot at its top level, the later coin slots' recipes are still checked.
+		using (Game game = new Game())
+		{
+			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePrizeMaxOut" }, Times(9, "click ePlusLevelBonus"),
+				new[] { "click eCloseClicked" }, Spawn("SpawnPuppy"), new[] { "trigger eObjectCollected prize" }));
+
+			Assert.Contains("ecipe completed for slot", output);
+			Assert.DoesNotMatch("(karma|special) recipe completed", output);
 		}
 	}
 

@@ -33,6 +33,14 @@ public class TutorialTests
 			Assert.Contains("kTutorialComplete", File.ReadAllText(Path.Combine(game.Data, "playerprefs.json")));
 			Assert.Equal("", game.Errors);
 		}
+		// Left alone, the first tip stays up its whole fade time from when it shows, then the tutorial goes on.
+		using (Game game = new Game())
+		{
+			string output = game.Run("wait 8", "player tutorialId", "wait 3", "player tutorialId");
+
+			Assert.Contains("data.tutorialId = 0\n", output);
+			Assert.EndsWith("data.tutorialId = 1\n", output);
+		}
 	}
 
 	[Fact]
