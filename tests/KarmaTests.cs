@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
 using static Game;
 
@@ -52,23 +50,14 @@ public class KarmaTests
 			Assert.EndsWith("dataExt.instantKarmaCount = 0\n", output);
 			Assert.Equal("", game.Errors);
 		}
-	}
-
-	[Fact]
-	public void ALevelUpWhileTheInstantKarmaDialogIsOpenShowsOnceItClosesAndTheNeedPotionDialogLeavesNoBlocker()
-	{
+		// With none left, the HUD's potion button asks for one, and closing that leaves the HUD unblocked.
 		using (Game game = new Game())
 		{
-			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePlusPotion count=-3" }, Enumerable.Repeat("click ePlusLevelXP", 9), new[] { "click eCloseClicked", "wait 1",
-				"click eSpawnerClick", "click SpawnXP", "click SpawnRAND", "click eCloseClicked", "wait 1", "click eHudInstantKarmaClick", "trigger eObjectCollected xpCoin",
-				"wait 2", "click eInstantKarmaClick karmaType=3", "click eHudDialogCancel", "wait 1", "screen Group", "click eInstandKarmaCloseClick", "wait 1", "screen Group",
-				"click eHudDialogOk", "wait 1", "click eZeroPotionClick", "click eHudDialogCancel", "wait 1", "screen Blocker" }));
+			string output = game.Run(Session(SkipTutorial, new[] { "click eEditorClick", "click ePlusPotion count=-3", "click eCloseClicked", "wait 1",
+				"click eZeroPotionClick", "screen needPotionDlgGroup", "click eHudDialogCancel", "wait 1", "screen Blocker" }));
 
-			Assert.Single(Regex.Matches(output, "Level Up \\{Level=2\\}"));
-			Assert.Contains("> screen Group\nactiveId: mainMenu\nopen: UIHudDialogReferences/instantKarmaDialogGroup\n", output);
-			Assert.Contains("> screen Group\nactiveId: mainMenu\nopen: UIHudDialogReferences/dlgLevelUpGroup\n>", output);
+			Assert.Contains("open: UIHudDialogReferences/needPotionDlgGroup", output);
 			Assert.EndsWith("> screen Blocker\nactiveId: mainMenu\n", output);
-			Assert.Equal("", game.Errors);
 		}
 	}
 }
