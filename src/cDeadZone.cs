@@ -3,11 +3,6 @@ using bribero;
 
 public class cDeadZone : MonoBehaviour {
 
-	public cDeadZone()
-	{
-
-	}
-	
 	/// <summary>
 	/// Removes whatever enters the zone and updates the table counters that track that item's kind.
 	/// </summary>

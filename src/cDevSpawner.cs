@@ -30,9 +30,8 @@ public static class cDevSpawner {
 		Vector3 pos = new Vector3();
 		pos.y = 2;
 		pos.z = 4.8f;
-		float r = UnityEngine.Random.value;
 		// Random x from -4.4 to -1.3 at the back edge of the table, with z at 4.8.
-		pos.x = -4.4f + r * 3.1f;
+		pos.x = -4.4f + UnityEngine.Random.value * 3.1f;
 		GameObject newCoin = cSpawner.DoSpawn(nextSpawn,pos,nextSpawn.transform.rotation, false);
 		newCoin.rigidbody.freezeRotation = false;
 	}

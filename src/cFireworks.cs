@@ -75,7 +75,7 @@ public static class cFireworks{
 					// Quest bursts use a vertical x-y spread at fixed z. Normal bursts use a
 					// horizontal x-z spread at y 1.
 					pos = new Vector3(UnityEngine.Random.Range(-1.8f,1.8f),UnityEngine.Random.Range(-3.5f,1.4f),-1.5f);
-					var o = UnityEngine.Object.Instantiate(explosions[UnityEngine.Random.Range(0,explosions.Length)],pos, Quaternion.Euler(0,0,0)) as GameObject; 
+					UnityEngine.Object.Instantiate(explosions[UnityEngine.Random.Range(0,explosions.Length)],pos, Quaternion.Euler(0,0,0)); 
 				}
 				else
 				{

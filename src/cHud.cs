@@ -295,7 +295,7 @@ public static class cHud
 
     public static void GlowCoinCounter()
     {
-        TweenAlpha tween = counter_Glow.GetComponent<TweenAlpha>() as TweenAlpha;
+        TweenAlpha tween = counter_Glow.GetComponent<TweenAlpha>();
         // Reset right after Play restarts the tween from its beginning, so repeated calls replay
         // the glow instead of being ignored mid-tween.
         tween.Play(true);
@@ -312,10 +312,10 @@ public static class cHud
         // The coroutine runs on the refs MonoBehaviour because a static class cannot start
         // coroutines. The dialog then opens 1.5 seconds later, using whatever level is current at
         // that moment.
-        refs.StartCoroutine(wait());
+        refs.StartCoroutine(waitAndShowLevelUpDialog());
     }
 
-    static System.Collections.IEnumerator wait()
+    static System.Collections.IEnumerator waitAndShowLevelUpDialog()
     {
         yield return new WaitForSeconds(1.5f);
 
@@ -384,7 +384,7 @@ public static class cHud
 
     public static void BuzzLimiter()
     {
-        TweenScale tween = starOff.GetComponent<TweenScale>() as TweenScale;
+        TweenScale tween = starOff.GetComponent<TweenScale>();
         tween.Play(true);
         tween.Reset();
         cAudio.PlaySound(cAudio.Sound.limiterBuzz);
@@ -417,7 +417,7 @@ public static class cHud
 
             // A new shine child is added on every call with show set to true, so repeated calls
             // stack effects on the button.
-            GameObject pfx_coinShine = NGUITools.AddChild(refs.btnMegaSpin, inactiveReferences.pfx_karmaShine);
+            NGUITools.AddChild(refs.btnMegaSpin, inactiveReferences.pfx_karmaShine);
         }
         else
         {
@@ -436,19 +436,19 @@ public static class cHud
         refs.karmaBtnMegaBg.MakePixelPerfect();
         // The mapping between types and buttons is 1 shield/cage, 2 quake, 3 mega, 4 cannon, 5
         // tornado. Any other value, including 3, falls through to the mega button.
-        if (gPlayer.data.karmaType == 1)            // shield
+        if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCage)            // shield
         {
             EnableKarmaBtn(karmaBtnCageDisabled);
         }
-        else if (gPlayer.data.karmaType == 4)       // cannon
+        else if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCannon)       // cannon
         {
             EnableKarmaBtn(karmaBtnCannonDisabled);
         }
-        else if (gPlayer.data.karmaType == 2)       // quake
+        else if (gPlayer.data.karmaType == gConstants.kPowerUpCoinQuake)       // quake
         {
             EnableKarmaBtn(karmaBtnQuakeDisabled);
         }
-        else if (gPlayer.data.karmaType == 5)       // tornado
+        else if (gPlayer.data.karmaType == gConstants.kPowerUpTornado)       // tornado
         {
             EnableKarmaBtn(karmaBtnTornadoDisabled);
         }
@@ -473,25 +473,25 @@ public static class cHud
 
         List<int> selection = new List<int>();
 
-        if (gPlayer.data.karmaType != 1)
+        if (gPlayer.data.karmaType != gConstants.kPowerUpCoinCage)
         {
-            selection.Add(1);
+            selection.Add(gConstants.kPowerUpCoinCage);
         }
-        if (gPlayer.data.karmaType != 4)
+        if (gPlayer.data.karmaType != gConstants.kPowerUpCoinCannon)
         {
-            selection.Add(4);
+            selection.Add(gConstants.kPowerUpCoinCannon);
         }
-        if (gPlayer.data.karmaType != 2)
+        if (gPlayer.data.karmaType != gConstants.kPowerUpCoinQuake)
         {
-            selection.Add(2);
+            selection.Add(gConstants.kPowerUpCoinQuake);
         }
-        if (gPlayer.data.karmaType != 3)
+        if (gPlayer.data.karmaType != gConstants.kPowerUpMegaDozer)
         {
-            selection.Add(3);
+            selection.Add(gConstants.kPowerUpMegaDozer);
         }
-        if (gPlayer.data.karmaType != 5 && cData.isCardRevealed(gSimulation.tornadoTier))
+        if (gPlayer.data.karmaType != gConstants.kPowerUpTornado && cData.isCardRevealed(gSimulation.tornadoTier))
         {
-            selection.Add(5);
+            selection.Add(gConstants.kPowerUpTornado);
         }
 
         // Picks uniformly from the special moves other than the current one, so a reset never
@@ -499,29 +499,29 @@ public static class cHud
         // is revealed; the other four are always eligible.
         int rand = selection[UnityEngine.Random.Range(0, selection.Count)];
         
-        if (rand == 1)
+        if (rand == gConstants.kPowerUpCoinCage)
         {
-            gPlayer.data.karmaType = 1;
+            gPlayer.data.karmaType = gConstants.kPowerUpCoinCage;
             EnableKarmaBtn(karmaBtnCageDisabled);
         }
-        else if (rand == 4)
+        else if (rand == gConstants.kPowerUpCoinCannon)
         {
-            gPlayer.data.karmaType = 4;
+            gPlayer.data.karmaType = gConstants.kPowerUpCoinCannon;
             EnableKarmaBtn(karmaBtnCannonDisabled);
         }
-        else if (rand == 2)
+        else if (rand == gConstants.kPowerUpCoinQuake)
         {
-            gPlayer.data.karmaType = 2;
+            gPlayer.data.karmaType = gConstants.kPowerUpCoinQuake;
             EnableKarmaBtn(karmaBtnQuakeDisabled);
         }
-        else if (rand == 3)
+        else if (rand == gConstants.kPowerUpMegaDozer)
         {
-            gPlayer.data.karmaType = 3;
+            gPlayer.data.karmaType = gConstants.kPowerUpMegaDozer;
             EnableKarmaBtn(karmaBtnMegaDisabled);
         }
         else
         {
-            gPlayer.data.karmaType = 5;
+            gPlayer.data.karmaType = gConstants.kPowerUpTornado;
             EnableKarmaBtn(karmaBtnTornadoDisabled);
         }
 
@@ -577,27 +577,27 @@ public static class cHud
         // assignment must come before it.
         if (karma >= gEconomy.generalSettings.minKarma)
         {
-            if (gPlayer.data.karmaType == 1)         // cage
+            if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCage)         // cage
             {
                 cTableCannon.DisableAllFlares();
                 karmaActiveButton = karmaBtnCage;
                 DisableKarmaBtn(karmaBtnCageDisabled);
                 EnableKarmaBtn(karmaBtnCage);
             }                
-            else if (gPlayer.data.karmaType == 4)    // cannon
+            else if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCannon)    // cannon
             {                
                 karmaActiveButton = karmaBtnCannon;
                 DisableKarmaBtn(karmaBtnCannonDisabled);
                 EnableKarmaBtn(karmaBtnCannon);
             }
-            else if (gPlayer.data.karmaType == 3)    // mega zippers
+            else if (gPlayer.data.karmaType == gConstants.kPowerUpMegaDozer)    // mega zippers
             {
                 cTableCannon.DisableAllFlares();
                 karmaActiveButton = karmaBtnMega;
                 DisableKarmaBtn(karmaBtnMegaDisabled);
                 EnableKarmaBtn(karmaBtnMega);
             }
-            else if (gPlayer.data.karmaType == 5)    // tornado
+            else if (gPlayer.data.karmaType == gConstants.kPowerUpTornado)    // tornado
             {
                 cTableCannon.DisableAllFlares();
                 karmaActiveButton = karmaBtnTornado;
@@ -639,23 +639,23 @@ public static class cHud
             if(cStats.isAutomationOn)
             {
                                 
-                if (gPlayer.data.karmaType == 4)         // cannon
+                if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCannon)         // cannon
                 {
                     cTableCannon.Launch();
                 }
-                else if (gPlayer.data.karmaType == 1)    // shield
+                else if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCage)    // shield
                 {
                     cTableShields.LaunchShields();
                 }
-                else if (gPlayer.data.karmaType == 3)    // mega zippers
+                else if (gPlayer.data.karmaType == gConstants.kPowerUpMegaDozer)    // mega zippers
                 {
                     cTable.DoMegaDozer();
                 }
-                else if (gPlayer.data.karmaType == 2)    // quake
+                else if (gPlayer.data.karmaType == gConstants.kPowerUpCoinQuake)    // quake
                 {
                     cTable.DoCoinQuake();
                 }
-                else if (gPlayer.data.karmaType == 5)    // tornado
+                else if (gPlayer.data.karmaType == gConstants.kPowerUpTornado)    // tornado
                 {
                     cTable.DoTornado();
                 }
@@ -675,9 +675,9 @@ public static class cHud
 
         if (shineAdded)
         {
-            GameObject glow = NGUITools.AddChild( karmaActiveButton, inactiveReferences.pfx_karmaShine);
+            NGUITools.AddChild( karmaActiveButton, inactiveReferences.pfx_karmaShine);
             
-            if (gPlayer.data.karmaType == 4)
+            if (gPlayer.data.karmaType == gConstants.kPowerUpCoinCannon)
             {
                 cTableCannon.UpdateFlares(shinelevel);
             }
@@ -716,13 +716,13 @@ public static class cHud
         // Buttons are hidden by pushing the anchor offset off screen rather than deactivating
         // them, so the objects stay active. The UIAnchor component must be present, or the next
         // line throws.
-        UIAnchor anchor = btn.GetComponent<UIAnchor>() as UIAnchor;
+        UIAnchor anchor = btn.GetComponent<UIAnchor>();
         anchor.relativeOffset.x = -1000;
     }
 
     public static void EnableKarmaBtn(GameObject btn)
     {
-        UIAnchor anchor = btn.GetComponent<UIAnchor>() as UIAnchor;
+        UIAnchor anchor = btn.GetComponent<UIAnchor>();
         anchor.relativeOffset.x = 0;
     }
 

@@ -428,7 +428,6 @@ public static class cHudDialogs
         {
             NGUITools.SetActiveSelf(refs.normalPostCardGrp, true);
             NGUITools.SetActiveSelf(refs.specialPostCardGrp, false);
-            UITexture castleImage = refs.castleSprite;
         }
         cAudio.PlaySound(cAudio.Sound.rewardUp);
         currentDialogId = mHudDialogs.DialogId.postCard;

@@ -249,7 +249,7 @@ public static class cSpawner
 		
 		float pSpawnWindow = gEconomy.levels[gPlayer.data.level].prizeSpawnWindowSeconds;
 		
-		string swKey = "3_" + gPlayer.data.levelPrizeLuck;  // 3 = prize spawn time 
+		string swKey = gConstants.kUpgradeGeneralPrizeLuck + "_" + gPlayer.data.levelPrizeLuck;  // 3 = prize spawn time 
 		pSpawnWindow += gEconomy.upgradesGeneral[swKey].value1;
 		
 		
@@ -434,8 +434,7 @@ public static class cSpawner
 			GameObject item = TableSpawn(coinRefData.spinToken);
 			
 			cAudio.PlaySound(cAudio.Sound.specialAppear);
-			Quaternion rot = Quaternion.Euler(0,0,0);
-			GameObject instance = (GameObject)GameObject.Instantiate(coinRefData.pfx_special_spawn, item.transform.position, rot);
+			GameObject instance = (GameObject)GameObject.Instantiate(coinRefData.pfx_special_spawn, item.transform.position, Quaternion.Euler(0,0,0));
 			instance.transform.parent = item.transform;
 			
 		}
@@ -450,15 +449,14 @@ public static class cSpawner
 	public static void TickSpecialCoins(){
 		
 		
-		int s = gSimulation.tableSpecialCoinCount;
-		if(s >= gSimulation.maxSpecialCoinSpawn){
+		if(gSimulation.tableSpecialCoinCount >= gSimulation.maxSpecialCoinSpawn){
 			return;
 		}
 		
 		
 		float pSpawn = gEconomy.levels[gPlayer.data.level].specialSpawnProbability;
 		
-		string luckKey = "4_" + gPlayer.data.levelSpecialCoinLuck;  //4 = spc coin spawn chance
+		string luckKey = gConstants.kUpgradeGeneralSpecialCoinLuck + "_" + gPlayer.data.levelSpecialCoinLuck;  //4 = spc coin spawn chance
 		pSpawn += gEconomy.upgradesGeneral[luckKey].value1;
 		
 		
@@ -466,31 +464,31 @@ public static class cSpawner
 			
 			string key;
 			
-			key = "3_1";   //type 3 = XP coin
+			key = gConstants.kCoinTypeXP + "_1";   //type 3 = XP coin
 			float case1 = gEconomy.upgradesSpecial[key].spawnRate;
 			
-			key = "4_1";   //type 4 = Magnet coin
+			key = gConstants.kCoinTypeMagnet + "_1";   //type 4 = Magnet coin
 			float case2 = gEconomy.upgradesSpecial[key].spawnRate + case1;
 			
-			key = "5_1";   //type 5 = Karma
+			key = gConstants.kCoinTypeKarma + "_1";   //type 5 = Karma
 			float case3 = gEconomy.upgradesSpecial[key].spawnRate + case2;
 			
-			key = "6_1";   //type 6 = Blitz
+			key = gConstants.kCoinTypeBlitz + "_1";   //type 6 = Blitz
 			float case4 = gEconomy.upgradesSpecial[key].spawnRate + case3;
 			
-			key = "7_1";   //type 7 = Comet
+			key = gConstants.kCoinTypeComet + "_1";   //type 7 = Comet
 			float case5 = gEconomy.upgradesSpecial[key].spawnRate + case4;
 			
-			key = "8_1";   //type 8 = Side Portal
+			key = gConstants.kCoinTypeSidePortal + "_1";   //type 8 = Side Portal
 			float case6 = gEconomy.upgradesSpecial[key].spawnRate + case5;
 			
-			key = "9_1";   //type 9 = Prize
+			key = gConstants.kCoinTypePrize + "_1";   //type 9 = Prize
 			float case7 = gEconomy.upgradesSpecial[key].spawnRate + case6;
 			
-			key = "10_1";   //type 10 = Premium
+			key = gConstants.kCoinTypePremium + "_1";   //type 10 = Premium
 			float case8 = gEconomy.upgradesSpecial[key].spawnRate + case7;
 			
-			key = "11_1";   //type 11 = Joker
+			key = gConstants.kCoinTypeJoker + "_1";   //type 11 = Joker
 			float case9 = gEconomy.upgradesSpecial[key].spawnRate + case8;
 			
 			
@@ -530,8 +528,7 @@ public static class cSpawner
 			
 			
 			cAudio.PlaySound(cAudio.Sound.specialAppear);
-			Quaternion rot = Quaternion.Euler(0,0,0);
-			GameObject instance = (GameObject)GameObject.Instantiate(coinRefData.pfx_special_spawn, item.transform.position, rot);
+			GameObject instance = (GameObject)GameObject.Instantiate(coinRefData.pfx_special_spawn, item.transform.position, Quaternion.Euler(0,0,0));
 			instance.transform.parent = item.transform;
 			
 			
@@ -568,14 +565,11 @@ public static class cSpawner
 		
 		Vector3 pos = new Vector3();
 		pos.y = gSimulation.dropSpawnY;
-		float p = UnityEngine.Random.value;
-		pos.z = gSimulation.dropMinZ + p * (gSimulation.dropMaxZ - gSimulation.dropMinZ);
-		float p2 = UnityEngine.Random.value;
-		pos.x = gSimulation.dropMinX + p2 * (gSimulation.dropMaxX - gSimulation.dropMinX);
+		pos.z = gSimulation.dropMinZ + UnityEngine.Random.value * (gSimulation.dropMaxZ - gSimulation.dropMinZ);
+		pos.x = gSimulation.dropMinX + UnityEngine.Random.value * (gSimulation.dropMaxX - gSimulation.dropMinX);
 		
 		
-		Quaternion rot = Quaternion.Euler(0,0,0);
-		GameObject instance = (GameObject)GameObject.Instantiate(prefab, pos, rot);
+		GameObject instance = (GameObject)GameObject.Instantiate(prefab, pos, Quaternion.Euler(0,0,0));
 
 		pCoinState state = instance.GetComponent<pCoinState>();
 		// Dropped coins may play landing sounds. Coins that are restored or laid out use DoSpawn
@@ -627,10 +621,10 @@ public static class cSpawner
 		
 		// The prefab must have at least one child with a renderer. The spawn effect is placed at
 		// the top of that child's bounds.
-		GameObject c = instance.transform.GetChild(0).gameObject;
+		GameObject child = instance.transform.GetChild(0).gameObject;
 		
 		//spawn particles
-		Vector3 newpos = new Vector3( c.transform.position.x, c.renderer.bounds.center.y + c.renderer.bounds.extents.y, c.transform.position.z);
+		Vector3 newpos = new Vector3( child.transform.position.x, child.renderer.bounds.center.y + child.renderer.bounds.extents.y, child.transform.position.z);
 		GameObject inst = (GameObject)GameObject.Instantiate(coinRefData.pfx_prizeSpawn, newpos, q);
 		inst.transform.parent = instance.transform;
 		
@@ -713,9 +707,7 @@ public static class cSpawner
 		
 		Vector3 targetPos = instance.transform.position;
 		GameObject.Destroy(instance);
-		Quaternion rot = Quaternion.Euler(0f, 0f, 0f);
-		GameObject newInstance = DoSpawn(coinPrefab, targetPos, rot);
-		return newInstance;
+		return DoSpawn(coinPrefab, targetPos, Quaternion.Euler(0f, 0f, 0f));
 	}
 	
 	
@@ -728,13 +720,10 @@ public static class cSpawner
 		
 		Vector3 pos = new Vector3();
 		pos.y = 1.2f;
-		float p = UnityEngine.Random.value;
-		pos.x = -4.4f + p * (3.1f);
-		float p2 = UnityEngine.Random.value;
-		pos.z = -0.1f + p2 * (4.4f);
+		pos.x = -4.4f + UnityEngine.Random.value * (3.1f);
+		pos.z = -0.1f + UnityEngine.Random.value * (4.4f);
 		
-		Quaternion rot = Quaternion.Euler(0,0,0);
-		return DoSpawn(coinPrefab, pos, rot);
+		return DoSpawn(coinPrefab, pos, Quaternion.Euler(0,0,0));
 	}
 	
 	
@@ -747,7 +736,7 @@ public static class cSpawner
 		if(removeAudio == true){
 			eCoinLand listener = instance.GetComponent<eCoinLand>();
 			if(listener != null){
-				GameObject.Destroy(instance.GetComponent<eCoinLand>());
+				GameObject.Destroy(listener);
 			}
 		}
 		
@@ -811,7 +800,7 @@ public static class cSpawner
 			GameObject instance = (GameObject)GameObject.Instantiate(prefab, item.position, item.rotation);
 			eCoinLand listener = instance.GetComponent<eCoinLand>();
 			if(listener != null){
-				GameObject.Destroy(instance.GetComponent<eCoinLand>());
+				GameObject.Destroy(listener);
 			}
 			RegisterSpawn(prefab, instance);
 			
@@ -836,48 +825,48 @@ public static class cSpawner
 		
 		Quaternion rot = Quaternion.Euler(0f, 22.5f, 0f);
 		float posY = -0.6859702f;
-		float zz = -1.1f;
-		float zx = 5.0f;
+		float startX = -1.1f;
+		float startZ = 5.0f;
 		
 		
 		float dist = 0.7f;
-		float currPos = zz;
-		float currPosB = zx;
-		GameObject inst = coinRefData.coinSmall;
+		float currX = startX;
+		float currZ = startZ;
+		GameObject coinPrefab = coinRefData.coinSmall;
 		
 		for(int x = 0; x < 6; x++){
 			for(int y = 0; y < 6; y++){
-				Vector3 pos = new Vector3(currPos, posY, currPosB);
-				DoSpawn(inst, pos, rot, true);
-				currPos -= dist;
+				Vector3 pos = new Vector3(currX, posY, currZ);
+				DoSpawn(coinPrefab, pos, rot, true);
+				currX -= dist;
 			}
-			currPosB -= dist;
-			currPos = zz;
+			currZ -= dist;
+			currX = startX;
 		}
 		
 		// This shift is overwritten by nothing before the row below, so that row also starts half
 		// a spacing in, at x -1.45.
-		currPos -= (dist / 2);
+		currX -= (dist / 2);
 		for(int y = 0; y < 5; y++){
-			Vector3 pos = new Vector3(currPos, posY, currPosB);
-			DoSpawn(inst, pos, rot, true);
-			currPos -= dist;
+			Vector3 pos = new Vector3(currX, posY, currZ);
+			DoSpawn(coinPrefab, pos, rot, true);
+			currX -= dist;
 		}
 		
-		currPosB -= dist;
-		currPos = zz - (dist / 2);
+		currZ -= dist;
+		currX = startX - (dist / 2);
 		for(int y = 0; y < 5; y++){
-			Vector3 pos = new Vector3(currPos, posY, currPosB);
-			DoSpawn(inst, pos, rot, true);
-			currPos -= dist;
+			Vector3 pos = new Vector3(currX, posY, currZ);
+			DoSpawn(coinPrefab, pos, rot, true);
+			currX -= dist;
 		}
 		
-		currPosB -= dist;
-		currPos = zz - dist;
+		currZ -= dist;
+		currX = startX - dist;
 		for(int y = 0; y < 4; y++){
-			Vector3 pos = new Vector3(currPos, posY, currPosB);
-			DoSpawn(inst, pos, rot, true);
-			currPos -= dist;
+			Vector3 pos = new Vector3(currX, posY, currZ);
+			DoSpawn(coinPrefab, pos, rot, true);
+			currX -= dist;
 		}
 	}
 	

@@ -129,12 +129,10 @@ public static class cTable
 
 					Vector3 spawnPos = Vector3.zero;
 					spawnPos.y = 0;
-					var x = UnityEngine.Random.value;
 					// Impact x falls in -4.4..-1.3 and z in -0.1..4.3, the same area comets drop
 					// on.
-					spawnPos.x = -4.4f + (x * 3.1f);
-					var z = UnityEngine.Random.value;
-					spawnPos.z = -0.1f + (z * 4.4f);
+					spawnPos.x = -4.4f + (UnityEngine.Random.value * 3.1f);
+					spawnPos.z = -0.1f + (UnityEngine.Random.value * 4.4f);
 					GameObject.Instantiate(refs.pfx_groundImpact, spawnPos, Quaternion.Euler (0, 0, 0));
 					
 					if (gPlayer.data.soundOn) 
@@ -203,10 +201,8 @@ public static class cTable
 				Vector3 spawnPos = Vector3.zero;
 				spawnPos.y = 11f;
 				// spawn coin
-				var x = UnityEngine.Random.value;
-				spawnPos.x = -4.4f + (x * 3.1f);
-				var z = UnityEngine.Random.value;
-				spawnPos.z = -0.1f + (z * 4.4f);
+				spawnPos.x = -4.4f + (UnityEngine.Random.value * 3.1f);
+				spawnPos.z = -0.1f + (UnityEngine.Random.value * 4.4f);
 				GameObject fallout = (GameObject) GameObject.Instantiate(cTable.refs.cometFall, spawnPos, Quaternion.Euler (0, 0, 0));
 				cAudio.PlaySound (cAudio.Sound.cometCoin);
 
@@ -228,10 +224,9 @@ public static class cTable
 		if (cometImpact)
 		{
 			float elapsedTime = Time.time - cometStamp;
-			var dx = amplitude;
 			// Damped shake: a 5 Hz cosine of 0.05 amplitude divided by e^t. At t = 0.5 the cosine
 			// is -1, so the offset is about -0.05/1.65 ≈ -0.03. It stops after 1 second.
-			float z = dx * Mathf.Cos (freq * elapsedTime * 2f * Mathf.PI) / Mathf.Exp (decay * elapsedTime);
+			float z = amplitude * Mathf.Cos (freq * elapsedTime * 2f * Mathf.PI) / Mathf.Exp (decay * elapsedTime);
 			quakePlate.MovePosition(plateOriginalPos + new Vector3 (0, z, z));
 			cTable.refs.cam.transform.position = camOriginalPos + new Vector3 (0, z, 0);
 

@@ -220,14 +220,12 @@ public static class cTableCannon
 
 	static void StartPFX(GameObject cannonFlare)
 	{
-		var flares = cannonFlare.GetComponent<ParticleSystem>();
-		flares.Play ();
+		cannonFlare.GetComponent<ParticleSystem>().Play ();
 	}
 	
 	static void StopPFX(GameObject cannonFlare)
 	{
-		var flares = cannonFlare.GetComponent<ParticleSystem>();
-		flares.Stop (true);
+		cannonFlare.GetComponent<ParticleSystem>().Stop (true);
 	}
 
 }

@@ -94,12 +94,12 @@ public static class cUI {
 		// activeId. For the coroutine screens, activeId is set before the additive load finishes,
 		// and LoadScene sets it again once done.
 		switch (id) {
-			case UI.grandWheel: LoadScene2("SceneWheel", UI.grandWheel);  activeId = UI.grandWheel; break;
-			case UI.coinLab: NGUITools.SetActive(permanentRefs.ui3DLight, true); LoadScene2("SceneCoinLab", UI.coinLab);  activeId = UI.coinLab; break;
-			case UI.prizeCabinet: NGUITools.SetActive(permanentRefs.ui3DLight, true); LoadScene2("ScenePrizes", UI.prizeCabinet);  activeId = UI.prizeCabinet; break;
-			case UI.shop: LoadScene2("SceneShop", UI.shop);  activeId = UI.shop; break;
-			case UI.options: LoadScene2("SceneOptions", UI.options); activeId = UI.options; break;
-			case UI.quest: NGUITools.SetActive(permanentRefs.ui3DLight, true); LoadScene2("SceneQuest", UI.quest); activeId = UI.quest; break;
+			case UI.grandWheel: LoadSceneNonAdditive("SceneWheel", UI.grandWheel);  activeId = UI.grandWheel; break;
+			case UI.coinLab: NGUITools.SetActive(permanentRefs.ui3DLight, true); LoadSceneNonAdditive("SceneCoinLab", UI.coinLab);  activeId = UI.coinLab; break;
+			case UI.prizeCabinet: NGUITools.SetActive(permanentRefs.ui3DLight, true); LoadSceneNonAdditive("ScenePrizes", UI.prizeCabinet);  activeId = UI.prizeCabinet; break;
+			case UI.shop: LoadSceneNonAdditive("SceneShop", UI.shop);  activeId = UI.shop; break;
+			case UI.options: LoadSceneNonAdditive("SceneOptions", UI.options); activeId = UI.options; break;
+			case UI.quest: NGUITools.SetActive(permanentRefs.ui3DLight, true); LoadSceneNonAdditive("SceneQuest", UI.quest); activeId = UI.quest; break;
 			case UI.playerEditor: 
 				refs.StartCoroutine(LoadScene("ScenePlayerEditor", UI.playerEditor));  
 				activeId = UI.playerEditor; break;
@@ -140,7 +140,7 @@ public static class cUI {
 	/// Non-additive load replaces the main scene. The flag makes ShowMainMenu reload SceneMain
 	/// instead of re-enabling the HUD objects.
 	/// </summary>
-	public static void LoadScene2(string name, UI id) {
+	public static void LoadSceneNonAdditive(string name, UI id) {
 		Application.LoadLevelAsync(name);
 		gSimulation.mainSceneUnloaded = true;
 	}
