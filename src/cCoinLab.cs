@@ -302,7 +302,7 @@ public static class cCoinLab
         // same instant.
         System.DateTime currentTime = DateTime.Now;
 
-        for (ix = 0; ix < 10; ix++)
+        for (ix = 0; ix < gConstants.kSizeCoinUpgrades; ix++)
         {
             mUpgradeSlot upgradeSlot = gPlayer.data.coinUpgrades[ix];
             level = GetLevelByCoinSlot(ix);
@@ -313,26 +313,26 @@ public static class cCoinLab
                 float researchPeriod = gEconomy.researchSpeedups[level  + 1].researchTime;
                 // Example: researchTime 600 and 450 s elapsed leave 150 s. This turns negative
                 // once the period has passed.
-                double totalseconds = researchPeriod - elapsed.TotalSeconds;
+                double secondsLeft = researchPeriod - elapsed.TotalSeconds;
                 if (!secondsLeftInUpgrade.ContainsKey(ix))
-                    secondsLeftInUpgrade.Add(ix, totalseconds);
+                    secondsLeftInUpgrade.Add(ix, secondsLeft);
                 else
                 {
                     // Remove then Add is equivalent to overwriting the value for `ix`.
                     secondsLeftInUpgrade.Remove(ix);
-                    secondsLeftInUpgrade.Add(ix, totalseconds);
+                    secondsLeftInUpgrade.Add(ix, secondsLeft);
                 }
                 // Widgets are touched only while the lab is open; player data below is updated
                 // either way.
                 if (uiInitialized)
                 {
                     pSlotReferences slotRefs = refs.coin_slot_set[ix].GetComponent<pSlotReferences>();
-                    UpdateResearchBar(slotRefs, elapsed, researchPeriod, totalseconds); 
+                    UpdateResearchBar(slotRefs, elapsed, researchPeriod, secondsLeft); 
                 } 
 
                 // Completes when less than one second is left, so the label never sits at "0s" for
                 // an extra tick.
-                if (totalseconds < 1)
+                if (secondsLeft < 1)
                 {  
                     // The state is reset before the level rises and before LoadSlots runs, so the
                     // rebuild shows the slot as idle at its new level.
@@ -354,8 +354,7 @@ public static class cCoinLab
                         if (!cHud.IsUpgradeInprogress())
                         {
                             pUICommonReferences commonRefs = GameObject.Find("UICommonReferences").GetComponent<pUICommonReferences>();
-                            GameObject obj = commonRefs.upgradeInProgressAnim;
-                            NGUITools.SetActiveSelf(obj, false);
+                            NGUITools.SetActiveSelf(commonRefs.upgradeInProgressAnim, false);
                         }
                     }
 
@@ -372,7 +371,7 @@ public static class cCoinLab
             }
         }
 
-        for (ix = 0; ix < 5; ix++)
+        for (ix = 0; ix < gConstants.kSizeKarmaUpgrades; ix++)
         {
             mUpgradeSlot upgradeSlot;
 
@@ -387,16 +386,16 @@ public static class cCoinLab
             {
                 System.TimeSpan elapsed = currentTime.Subtract(upgradeSlot.researchStartTime);
                 float researchPeriod = gEconomy.researchSpeedups[level  + 1].researchTime;
-                double totalseconds = researchPeriod - elapsed.TotalSeconds;
+                double secondsLeft = researchPeriod - elapsed.TotalSeconds;
                 // Unlike the coin loop, karma and special slots do not record into
                 // `secondsLeftInUpgrade`.
                 if (uiInitialized)
                 {
                     pSlotReferences slotRefs = refs.karma_slot_set[ix].GetComponent<pSlotReferences>();
-                    UpdateResearchBar(slotRefs, elapsed, researchPeriod, totalseconds); 
+                    UpdateResearchBar(slotRefs, elapsed, researchPeriod, secondsLeft); 
                 } 
 
-                if (totalseconds < 1)
+                if (secondsLeft < 1)
                 {
                     if(ix > 3)
                         gPlayer.dataExt.karmaUpgrades[ix - 4].slotState = mUpgradeSlot.SlotState.none;
@@ -414,8 +413,7 @@ public static class cCoinLab
                         if (!cHud.IsUpgradeInprogress())
                         {
                             pUICommonReferences commonRefs = GameObject.Find("UICommonReferences").GetComponent<pUICommonReferences>();
-                            GameObject obj = commonRefs.upgradeInProgressAnim;
-                            NGUITools.SetActiveSelf(obj, false);
+                            NGUITools.SetActiveSelf(commonRefs.upgradeInProgressAnim, false);
                         }
                     }
 
@@ -429,7 +427,7 @@ public static class cCoinLab
             }
         }
 
-        for (ix = 0; ix < 4; ix++)
+        for (ix = 0; ix < gConstants.kSizeSpecialUpgrades; ix++)
         {
             mUpgradeSlot upgradeSlot = gPlayer.data.specialUpgrades[ix];
             level = GetLevelBySpecialSlot(ix);
@@ -438,14 +436,14 @@ public static class cCoinLab
             {
                 System.TimeSpan elapsed = currentTime.Subtract(upgradeSlot.researchStartTime);
                 float researchPeriod = gEconomy.researchSpeedups[level + 1].researchTime;
-                double totalseconds = researchPeriod - elapsed.TotalSeconds;
+                double secondsLeft = researchPeriod - elapsed.TotalSeconds;
                 if (uiInitialized)
                 {
                     pSlotReferences slotRefs = refs.special_slot_set[ix].GetComponent<pSlotReferences>();
-                    UpdateResearchBar(slotRefs, elapsed, researchPeriod, totalseconds); 
+                    UpdateResearchBar(slotRefs, elapsed, researchPeriod, secondsLeft); 
                 } 
 
-                if (totalseconds < 1)
+                if (secondsLeft < 1)
                 {
                     gPlayer.data.specialUpgrades[ix].slotState = mUpgradeSlot.SlotState.none;
                     IncLevelBySpecialSlot(ix);
@@ -459,8 +457,7 @@ public static class cCoinLab
                         if (!cHud.IsUpgradeInprogress())
                         {
                             pUICommonReferences commonRefs = GameObject.Find("UICommonReferences").GetComponent<pUICommonReferences>();
-                            GameObject obj = commonRefs.upgradeInProgressAnim;
-                            NGUITools.SetActiveSelf(obj, false);
+                            NGUITools.SetActiveSelf(commonRefs.upgradeInProgressAnim, false);
                         }
                     }
 
@@ -481,22 +478,22 @@ public static class cCoinLab
     /// </summary>
     private static void UpdateResearchBar(pSlotReferences slotRefs, System.TimeSpan elapsedTime, float researchPeriod, double timeLeft)
     {
-        TimeSpan elapsed = TimeSpan.FromSeconds((timeLeft));
+        TimeSpan timeLeftSpan = TimeSpan.FromSeconds(timeLeft);
         // Clamped so an overdue slot shows a full bar rather than overflowing.
         slotRefs.fillBar.GetComponent<UIFilledSprite>().fillAmount = Mathf.Min(1, (float)elapsedTime.TotalSeconds / researchPeriod);
         string remaining = string.Empty;
         // Hours and minutes are omitted when zero, but seconds are always shown: 45 s renders as
         // "45s".
-        if (elapsed.Hours > 0)
+        if (timeLeftSpan.Hours > 0)
         {
-            remaining = remaining + elapsed.Hours.ToString() + "h ";
+            remaining = remaining + timeLeftSpan.Hours.ToString() + "h ";
         }
 
-        if (elapsed.Minutes > 0)
+        if (timeLeftSpan.Minutes > 0)
         {
-            remaining = remaining + elapsed.Minutes.ToString() + "m ";
+            remaining = remaining + timeLeftSpan.Minutes.ToString() + "m ";
         }
-        remaining = remaining + elapsed.Seconds.ToString() + "s";
+        remaining = remaining + timeLeftSpan.Seconds.ToString() + "s";
         slotRefs.lblTime.text = remaining;
     }
 
@@ -731,24 +728,24 @@ public static class cCoinLab
 
         mRecipe recipe = new mRecipe();
         int level = 0;
-        int researching = 0;
+        int researchId = 0;
         if (currentTab == UpgradeType.coins)
         {
             level = GetLevelByCoinSlot(ix);
-            researching = GetIdByCoinSlot(ix);
-            recipe = cData.GetRecipeForCoinUpgrade(researching, level);
+            researchId = GetIdByCoinSlot(ix);
+            recipe = cData.GetRecipeForCoinUpgrade(researchId, level);
         }
         else if (currentTab == UpgradeType.karma)
         {
             level = GetLevelByKarmaSlot(ix);
-            researching = GetIdByKarmaSlot(ix);
-            recipe = cData.GetRecipeForKarmaUpgrade(researching, level);
+            researchId = GetIdByKarmaSlot(ix);
+            recipe = cData.GetRecipeForKarmaUpgrade(researchId, level);
         }
         else
         {
             level = GetLevelBySpecialSlot(ix);
-            researching = GetIdBySpecialSlot(ix);
-            recipe = cData.GetRecipeForSpecialUpgrade(researching, level);
+            researchId = GetIdBySpecialSlot(ix);
+            recipe = cData.GetRecipeForSpecialUpgrade(researchId, level);
         }
 
         // All three prize groups are checked before any is consumed, so a failed start takes
@@ -1035,7 +1032,7 @@ public static class cCoinLab
     {
         NGUITools.SetActive(dlgItem, true);
         TweenScale tween = dlgItem.GetComponent<TweenScale>();
-        ((Behaviour)tween).enabled = true;
+        tween.enabled = true;
         tween.duration = 0.2f;
         // Reset is called after the duration is set, so the replay uses 0.2 s.
         tween.Reset();
@@ -1097,11 +1094,11 @@ public static class cCoinLab
                 break;
             case 5:
                 gPlayer.data.levelCometCoin += 1;
-                // Reaching level 10 on this slot sets achievement flag 2 once. The flag is never
-                // cleared here.
-                if (gPlayer.dataExt.achievements[2] == 0 && gPlayer.data.levelCometCoin >= 10)
+                // Reaching level 10 on this slot unlocks the Reign of Fire achievement once. The flag
+                // is never cleared here.
+                if (gPlayer.dataExt.achievements[gConstants.kReignOfFire] == gConstants.kAchievementLocked && gPlayer.data.levelCometCoin >= 10)
                 {
-                    gPlayer.dataExt.achievements[2] = 1;
+                    gPlayer.dataExt.achievements[gConstants.kReignOfFire] = gConstants.kAchievementUnLocked;
                 }
                 break;
             case 6:
@@ -1294,7 +1291,7 @@ public static class cCoinLab
 
         mRecipe recipe = new mRecipe();
         int level = 0;
-        int researching = 0;
+        int researchId = 0;
         if (cStats.isAutomationOn)
         {
             if (upgradeType == mRecipeCompleteDialogInfo.UpgradeType.coinup)
@@ -1313,27 +1310,27 @@ public static class cCoinLab
         if (currentTab == UpgradeType.coins)
         {
             level = GetLevelByCoinSlot(ix);
-            researching = GetIdByCoinSlot(ix);
-            recipe = cData.GetRecipeForCoinUpgrade(researching, level);
+            researchId = GetIdByCoinSlot(ix);
+            recipe = cData.GetRecipeForCoinUpgrade(researchId, level);
         }
         else if (currentTab == UpgradeType.karma)
         {
             level = GetLevelByKarmaSlot(ix);
-            researching = GetIdByKarmaSlot(ix);
-            recipe = cData.GetRecipeForKarmaUpgrade(researching, level);
+            researchId = GetIdByKarmaSlot(ix);
+            recipe = cData.GetRecipeForKarmaUpgrade(researchId, level);
         }
         else
         {
             level = GetLevelBySpecialSlot(ix);
-            researching = GetIdBySpecialSlot(ix);
-            recipe = cData.GetRecipeForSpecialUpgrade(researching, level);
+            researchId = GetIdBySpecialSlot(ix);
+            recipe = cData.GetRecipeForSpecialUpgrade(researchId, level);
         }
         // A shortfall is only logged; consumption below proceeds either way.
         if (!PlayerHasItems(recipe))
         {
             Debug.Log("NO RECIPE BUG!");
             Debug.Log("Current tab=" + currentTab);
-            Debug.Log("Current slot=" + researching);
+            Debug.Log("Current slot=" + researchId);
             Debug.Log("consumption time Recipe     1st Prize : " + recipe.prize1 + "count " + recipe.prize1Count + "   2nd prize : " + recipe.prize2 + "count " + recipe.prize2Count + "   3rd prize : " + recipe.prize3 + "count " + recipe.prize3Count);
         }
         cData.ConsumePrize(recipe.prize1, 0, recipe.prize1Count);

@@ -95,11 +95,11 @@ public static class cPlayerEditor
     /// </summary>
     static string GetPrizeText(mPrizeStored[] prize)
     {
-        mPrizeStored rColor = prize[0];
-        mPrizeStored gColor = prize[1];
-        mPrizeStored bColor = prize[2];
+        mPrizeStored colorA = prize[0];
+        mPrizeStored colorB = prize[1];
+        mPrizeStored colorC = prize[2];
 
-        return rColor.totalCount + "," + gColor.totalCount + "," + bColor.totalCount + "/" +
-               rColor.consumedCount + "," + gColor.consumedCount + "," + bColor.consumedCount;
+        return colorA.totalCount + "," + colorB.totalCount + "," + colorC.totalCount + "/" +
+               colorA.consumedCount + "," + colorB.consumedCount + "," + colorC.consumedCount;
     }
 }

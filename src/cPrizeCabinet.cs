@@ -46,9 +46,9 @@ public static class cPrizeCabinet
         pUIPrizeCabinetSlotReferences slot = pcRefs.slots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>();
         // Price keys take the form "slot+1_1", e.g. slot 0 reads "1_1"; every colour of a prize
         // sells for the same price.
-        string colorKey = (slotId + 1) + "_1";
-        slot.coinsLabel.text = gEconomy.prizeSets[colorKey].goodyBagCoins.ToString();
-        slot.bucksLabel.text = gEconomy.prizeSets[colorKey].goodyBagDollars.ToString();
+        string priceKey = (slotId + 1) + "_1";
+        slot.coinsLabel.text = gEconomy.prizeSets[priceKey].goodyBagCoins.ToString();
+        slot.bucksLabel.text = gEconomy.prizeSets[priceKey].goodyBagDollars.ToString();
         
         // prizeId counts from 1 and slotId from 0; the matching slot gets the camera moved and its
         // neon lit, once.
@@ -58,37 +58,37 @@ public static class cPrizeCabinet
             NGUITools.SetActiveSelf(slot.bgNeon, true);
             gSimulation.isPrizeSetCompleted = false;
         }
-        mPrizeStored[] mold = GetPrizeStored(slotId);
-        int count = GetSetCount(mold[0], mold[1], mold[2]);
+        mPrizeStored[] prizes = GetPrizeStored(slotId);
+        int count = GetSetCount(prizes[0], prizes[1], prizes[2]);
         if (count > 10)
             count = 10;
         
-        int a = mold[0].totalCount;
-        int b = mold[1].totalCount;
-        int c = mold[2].totalCount;
+        int yellowCount = prizes[0].totalCount;
+        int blueCount = prizes[1].totalCount;
+        int redCount = prizes[2].totalCount;
         // Sell buttons are only ever disabled here, never enabled again; a colour with none left
         // loses its sprite, click and collider.
-        if (a <= 0)
+        if (yellowCount <= 0)
         {
             slot.btnSellYellow.transform.GetChild(0).GetComponent<UISprite>().spriteName = "sellbutton_DISABLED";
             slot.btnSellYellow.GetComponent<UIImageButton>().enabled = false;
             slot.btnSellYellow.GetComponent<BoxCollider>().enabled = false;
         }
-        if (b <= 0)
+        if (blueCount <= 0)
         {
             slot.btnSellBlue.transform.GetChild(0).GetComponent<UISprite>().spriteName = "sellbutton_DISABLED";
             slot.btnSellBlue.GetComponent<UIImageButton>().enabled = false;
             slot.btnSellBlue.GetComponent<BoxCollider>().enabled = false;
         }
-        if (c <= 0)
+        if (redCount <= 0)
         {
             slot.btnSellRed.transform.GetChild(0).GetComponent<UISprite>().spriteName = "sellbutton_DISABLED";
             slot.btnSellRed.GetComponent<UIImageButton>().enabled = false;
             slot.btnSellRed.GetComponent<BoxCollider>().enabled = false;
         }
-        slot.countYellow.text = "x " + a;
-        slot.countBlue.text = "x " + b;
-        slot.countRed.text = "x " + c;
+        slot.countYellow.text = "x " + yellowCount;
+        slot.countBlue.text = "x " + blueCount;
+        slot.countRed.text = "x " + redCount;
         
     }
     
@@ -137,29 +137,29 @@ public static class cPrizeCabinet
     /// </summary>
     public static mPrizeStored[] GetPrizeStored(int i)
     {
-        mPrizeStored[] mold = null;
+        mPrizeStored[] prizes = null;
         if(i == 0)
-            mold = gPlayer.data.prize1;
+            prizes = gPlayer.data.prize1;
         else if(i == 1)
-            mold = gPlayer.data.prize2;
+            prizes = gPlayer.data.prize2;
         else if(i == 2)
-            mold = gPlayer.data.prize3;
+            prizes = gPlayer.data.prize3;
         else if(i == 3)
-            mold = gPlayer.data.prize4;
+            prizes = gPlayer.data.prize4;
         else if(i == 4)
-            mold = gPlayer.data.prize5;
+            prizes = gPlayer.data.prize5;
         else if(i == 5)
-            mold = gPlayer.data.prize6;
+            prizes = gPlayer.data.prize6;
         else if(i == 6)
-            mold = gPlayer.data.prize7;
+            prizes = gPlayer.data.prize7;
         else if(i == 7)
-            mold = gPlayer.data.prize8;
+            prizes = gPlayer.data.prize8;
         else if(i == 8)
-            mold = gPlayer.data.prize9;
+            prizes = gPlayer.data.prize9;
         else if(i == 9)
-            mold = gPlayer.data.prize10;
+            prizes = gPlayer.data.prize10;
 
-        return mold;
+        return prizes;
 
     }
 
@@ -168,14 +168,14 @@ public static class cPrizeCabinet
     /// </summary>
     public static int GetSetCountFromId(int id)
     {
-        mPrizeStored[] mold = GetPrizeStored(id - 1);
-        int count = GetSetCount(mold[0], mold[1], mold[2]);
+        mPrizeStored[] prizes = GetPrizeStored(id - 1);
+        int count = GetSetCount(prizes[0], prizes[1], prizes[2]);
         if(count > 10)
             count = 10;
         return count;
     }
 
-    public static void RefreshCountLables()
+    public static void RefreshCountLabels()
     {
         cAudio.PlaySound(cAudio.Sound.coinBuyComplete);
         pcRefs.coinsLabel.text = gPlayer.data.coins.ToString();

@@ -33,7 +33,6 @@ public static class cQuest
 		{
         	NGUITools.SetActiveSelf(audioReferences.BGMusic.gameObject, false);
 		}
-		//Additions for quest island transition
 		if(gSimulation.isRedirectedToQuest)
 		{
 			OpenCard();
@@ -83,7 +82,6 @@ public static class cQuest
 			NGUITools.SetActiveSelf(refs.tornadoTick.gameObject,false);
 		} 
 		
-		//END: Additions for quest island transition
 
         Resources.UnloadUnusedAssets();
         cLoadingView.Hide();
@@ -118,7 +116,6 @@ public static class cQuest
 		Input.multiTouchEnabled = true;
     }
 	
-	//Additions for quest island transition
 	//Bypass the clicked card for when we arrive from table
 	static void OpenCard()
 	{
@@ -127,15 +124,14 @@ public static class cQuest
 		gSimulation.isRedirectedToQuest = false;
 		switch(gSimulation.currentQuestIsland)
 		{
-		case 4:	eQuestIslandClick.LoadCard("Cannon");break;
-		case 1:	eQuestIslandClick.LoadCard("Shield");break;
-		case 3:	eQuestIslandClick.LoadCard("Dozer");break;
-		case 5:	eQuestIslandClick.LoadCard("tornado");break;
+		case gConstants.kPowerUpCoinCannon:	eQuestIslandClick.LoadCard("Cannon");break;
+		case gConstants.kPowerUpCoinCage:	eQuestIslandClick.LoadCard("Shield");break;
+		case gConstants.kPowerUpMegaDozer:	eQuestIslandClick.LoadCard("Dozer");break;
+		case gConstants.kPowerUpTornado:	eQuestIslandClick.LoadCard("tornado");break;
 		default: eQuestIslandClick.LoadCard("Cannon");break;
 		}
 	}
-	//END: Additions for quest island transition
-    public static void showISlandLockedDialog()
+    public static void showIslandLockedDialog()
     {
         NGUITools.SetActive(dlgRefs.blocker, true);
         NGUITools.SetActive(dlgRefs.lockedIslandDialog, true);

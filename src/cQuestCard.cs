@@ -47,9 +47,6 @@ public static class cQuestCard {
 			refs.paintingFader.SetActive(false);
 		}
         barRefs = bottomBar.GetComponent<pQuestCardBottomBarReferences>();
-        // The new list is replaced at once by the list from refs, so cellsList always refers to
-        // that list in the end.
-        cellsList = new List<GameObject>();
         cellsList = refs.cellsList;
 
         // This is reset before InitializeCells counts the hidden cells.
@@ -72,7 +69,7 @@ public static class cQuestCard {
 
         dlgRefs.cellRevealEffect.SetActive (false);
 
-		SetDescrption ();
+		SetDescription ();
         // The main quest UI is turned off after 0.3 seconds, giving the card time to appear first.
         cQuest.refs.StartCoroutine(WaitAndDisableQuestUI());
     }
@@ -115,7 +112,7 @@ public static class cQuestCard {
                 // Type 2 is bucks, type 3 is prizes, and anything else is treated as bonus coins
                 // here. RevealCell only charges types 1, 2 and 3, so another type is shown as
                 // coins but never charged.
-                if (cellData.type == 2)
+                if (cellData.type == gConstants.kBucksCell)
                 {
                     cellRefs.image.spriteName = "bucks";
                     if (gPlayer.data.dollars < cellData.quantity)
@@ -128,7 +125,7 @@ public static class cQuestCard {
                     cellRefs.image.MakePixelPerfect();
                 }
                 // Prizes
-                else if (cellData.type == 3)
+                else if (cellData.type == gConstants.kPrizeCell)
                 {
                     NGUITools.SetActiveSelf(cellRefs.prizeImage.gameObject, true);
                     NGUITools.SetActiveSelf(cellRefs.image.gameObject, false);
@@ -200,26 +197,26 @@ public static class cQuestCard {
         Quaternion currentLocalRotate = cellRevealedObj.transform.localRotation;
         Vector3 currentLocalScale = cellRevealedObj.transform.localScale;
 
-        // cell0 and cell1 only serve as the start and end transforms for TweenTransform. The tween
-        // goes from the current pose to scale zero flipped by 180 degrees, which makes the cell
-        // roll away.
-        GameObject cell0 = new GameObject();
-        cell0.transform.parent = cellRevealedObj.transform.parent;
-        cell0.transform.localPosition = currentLocalPos;
-        cell0.transform.localScale = currentLocalScale;
-        cell0.transform.localRotation = currentLocalRotate;
+        // startPose and endPose only serve as the start and end transforms for TweenTransform. The
+        // tween goes from the current pose to scale zero flipped by 180 degrees, which makes the
+        // cell roll away.
+        GameObject startPose = new GameObject();
+        startPose.transform.parent = cellRevealedObj.transform.parent;
+        startPose.transform.localPosition = currentLocalPos;
+        startPose.transform.localScale = currentLocalScale;
+        startPose.transform.localRotation = currentLocalRotate;
 
-        GameObject cell1 = new GameObject();
-        cell1.transform.parent = cellRevealedObj.transform.parent;
+        GameObject endPose = new GameObject();
+        endPose.transform.parent = cellRevealedObj.transform.parent;
 
         TweenTransform tTransform = cellRevealedObj.AddComponent<TweenTransform>();
 
-        cell1.transform.localScale = new Vector3(0, 0, 0);
-        cell1.transform.localPosition = currentLocalPos;
-        cell1.transform.localRotation = Quaternion.Euler(180, 180, 0);
+        endPose.transform.localScale = new Vector3(0, 0, 0);
+        endPose.transform.localPosition = currentLocalPos;
+        endPose.transform.localRotation = Quaternion.Euler(180, 180, 0);
 
-        tTransform.from = cell0.transform;
-        tTransform.to = cell1.transform;
+        tTransform.from = startPose.transform;
+        tTransform.to = endPose.transform;
         tTransform.duration = 1.0f;
         tTransform.style = UITweener.Style.Loop;
         tTransform.Play(true);
@@ -233,16 +230,16 @@ public static class cQuestCard {
         cQuest.refs.StartCoroutine(WaitAndDestroyCell(cellRevealedObj));
         // ---------------------------------------------------
 
-        if (cellData.type == 1 && isCellPurchased == false)
+        if (cellData.type == gConstants.kBonusCoinCell && isCellPurchased == false)
         {
             gPlayer.dataExt.bonusCoins -= cellData.quantity;
         }
-        else if (cellData.type == 2 && isCellPurchased == false)
+        else if (cellData.type == gConstants.kBucksCell && isCellPurchased == false)
         {
             gPlayer.data.dollars -= cellData.quantity;
         }
         // Prizes
-        else if (cellData.type == 3 && isCellPurchased == false)
+        else if (cellData.type == gConstants.kPrizeCell && isCellPurchased == false)
         {
             cData.ConsumePrize(cellData.prizeId, cellData.prizeColor, cellData.quantity);
         }
@@ -282,7 +279,7 @@ public static class cQuestCard {
         cQuest.refs.jigsawCam.eventReceiverMask = 1 << LayerMask.NameToLayer("UIQuest");
     }
 
-    public static void KeyPuchaseScuccessCallback()
+    public static void KeyPurchaseSuccessCallback()
     {
         Debug.Log("purchase successful...........");
         RevealCell ();
@@ -332,7 +329,7 @@ public static class cQuestCard {
 
 		// cardRevealState is set before RevealCard is called, so the congratulation text is picked
 		// instead of the hint.
-		SetDescrption ();
+		SetDescription ();
 		SetKarmaType ();
 
         cAudio.PlaySound(cAudio.Sound.questUnlock);
@@ -354,7 +351,7 @@ public static class cQuestCard {
 	/// Each power-up tier shows congratulation text once its card is revealed and a hint before
 	/// that. Any other tier leaves both texts as they are.
 	/// </summary>
-	private static void SetDescrption()
+	private static void SetDescription()
 	{
 
 		if (gSimulation.currentTier == gSimulation.cannonTier) 
@@ -437,19 +434,19 @@ public static class cQuestCard {
 	private static void SetKarmaType()
 	{
 		if (gSimulation.currentTier == gSimulation.shieldTier) {
-			gPlayer.data.karmaType = 1;
+			gPlayer.data.karmaType = gConstants.kPowerUpCoinCage;
 			}
 		else if(gSimulation.currentTier == gSimulation.cannonTier)
 		{
-			gPlayer.data.karmaType = 4;
+			gPlayer.data.karmaType = gConstants.kPowerUpCoinCannon;
 		}
 		else if(gSimulation.currentTier == gSimulation.dozerTier)
 		{
-			gPlayer.data.karmaType = 3;
+			gPlayer.data.karmaType = gConstants.kPowerUpMegaDozer;
 		}
 		else if(gSimulation.currentTier == gSimulation.tornadoTier)
 		{
-            gPlayer.data.karmaType = 5;
+            gPlayer.data.karmaType = gConstants.kPowerUpTornado;
 		}
 		
 		// The table's HUD is unloaded while the quest is open; cHud.OnOpen sets the button on return.

@@ -89,7 +89,7 @@ public static class cStats
 		Debug.Log("Line:::" + line);
 
 		// Level 300 ends the run; done is then set and later calls return at once until a new run.
-		if (gPlayer.data.level == 300) 
+		if (gPlayer.data.level == gConstants.kSizeMaxLevel) 
 		{
 			CloseStatsFile();
 		}

@@ -146,14 +146,14 @@ public static class cWheel {
 		System.TimeSpan ts = System.DateTime.Today.AddDays(1).Subtract(System.DateTime.Now);
 		 
 		// The cast drops fractional seconds.
-		int s = (int) ts.TotalSeconds; // get that in seconds
+		int seconds = (int) ts.TotalSeconds; // get that in seconds
 		
-		System.TimeSpan tst2 = System.TimeSpan.FromSeconds(s + (numDays * 86400));
+		System.TimeSpan timeLeft = System.TimeSpan.FromSeconds(seconds + (numDays * 86400));
 
-		refs.lblTimerDays.text=tst2.Days.ToString("D2");
-		refs.lblTimerHours.text=tst2.Hours.ToString("D2");
-		refs.lblTimerMinutes.text=tst2.Minutes.ToString("D2");
-		refs.lblTimerSeconds.text=tst2.Seconds.ToString("D2");
+		refs.lblTimerDays.text=timeLeft.Days.ToString("D2");
+		refs.lblTimerHours.text=timeLeft.Hours.ToString("D2");
+		refs.lblTimerMinutes.text=timeLeft.Minutes.ToString("D2");
+		refs.lblTimerSeconds.text=timeLeft.Seconds.ToString("D2");
 	
 	}
 	static void TickTimeToWorkWeek() {
@@ -167,14 +167,14 @@ public static class cWheel {
 		// get seconds until tomorrow
 		System.TimeSpan ts = System.DateTime.Today.AddDays(1).Subtract(System.DateTime.Now);
 		 
-		int s = (int) ts.TotalSeconds; // get that in seconds
+		int seconds = (int) ts.TotalSeconds; // get that in seconds
 		
-		System.TimeSpan tst2 = System.TimeSpan.FromSeconds(s + (numDays * 86400));
+		System.TimeSpan timeLeft = System.TimeSpan.FromSeconds(seconds + (numDays * 86400));
 		
-		refs.lblTimerDays.text=tst2.Days.ToString("D2");
-		refs.lblTimerHours.text=tst2.Hours.ToString("D2");
-		refs.lblTimerMinutes.text=tst2.Minutes.ToString("D2");
-		refs.lblTimerSeconds.text=tst2.Seconds.ToString("D2");
+		refs.lblTimerDays.text=timeLeft.Days.ToString("D2");
+		refs.lblTimerHours.text=timeLeft.Hours.ToString("D2");
+		refs.lblTimerMinutes.text=timeLeft.Minutes.ToString("D2");
+		refs.lblTimerSeconds.text=timeLeft.Seconds.ToString("D2");
 	}
 	
 	// w h e e l _ m e c h a n i c _ f u n c t i o n s
@@ -207,15 +207,14 @@ public static class cWheel {
 		if (!spinOn) return;
 		if (dialogOn) return;
 
-		float currTime = Time.time; 
-		float x = currTime - spinStartTime; // x = time elapsed since the start time
+		float elapsed = Time.time - spinStartTime; // time elapsed since the start time
 		
 		float vel = 0; // current velocity 
 		
-		if (x < spinDecelTime) { // if we're in the deceleration phase
-			vel = (settings.spinMaxSpeed + settings.spinDecel * x ) * 1;
-		} else if (x < spinDecelTime + spinCoastDecelTime) { // if we're in coast phase
-			vel = (settings.spinCoastSpeed + settings.spinCoastDecel * (x - spinDecelTime)) * 1;	
+		if (elapsed < spinDecelTime) { // if we're in the deceleration phase
+			vel = (settings.spinMaxSpeed + settings.spinDecel * elapsed ) * 1;
+		} else if (elapsed < spinDecelTime + spinCoastDecelTime) { // if we're in coast phase
+			vel = (settings.spinCoastSpeed + settings.spinCoastDecel * (elapsed - spinDecelTime)) * 1;	
 		} else { // spin has stopped
 			ShowPrizeDialog();
 			return;
@@ -336,23 +335,23 @@ public static class cWheel {
 		ActivateWithTween(refs.dlg_won_caption);
 		ActivateWithTween(refs.dlg_lbl_item_title);
 		
-		// Reward types 14, 1, 3 and 2 pay coins. Types 15, 4, 6 and 5 pay dollars. Anything else
-		// is a collectible prize looked up by winningId.
+		// The coin rewards pay coins and the dollar rewards pay dollars. Anything else is a
+		// collectible prize looked up by winningId.
 		int prizeType = winningSlot.rewardType;
-		if (prizeType == 14 
-		|| prizeType == 1 
-		|| prizeType == 3
-		|| prizeType == 2) {
+		if (prizeType == gConstants.kRewardCoin 
+		|| prizeType == gConstants.kRewardBigCoin 
+		|| prizeType == gConstants.kRewardGrandCoin
+		|| prizeType == gConstants.kRewardMegaCoin) {
 			ActivateWithTween(refs.dlg_left_coins);
 			ActivateWithTween(refs.dlg_right_coins);
 			refs.dlg_lbl_item_title.GetComponent<UILabel>().text = ""+winningSlot.quantity+" 个金币";
 			int amount=cData.AddCoins(winningSlot.quantity);
 			refs.lblCoins.text = "" + gPlayer.data.coins;
 			cHud.SetCoinText(""+amount);
-		} else if (prizeType == 15 
-		|| prizeType == 4 
-		|| prizeType == 6
-		|| prizeType == 5) {
+		} else if (prizeType == gConstants.kRewardDollar 
+		|| prizeType == gConstants.kRewardBigDollar 
+		|| prizeType == gConstants.kRewardGrandDollar
+		|| prizeType == gConstants.kRewardMegaDollar) {
 			ActivateWithTween(refs.dlg_left_dollars);
 			ActivateWithTween(refs.dlg_right_dollars);
 			refs.dlg_lbl_item_title.GetComponent<UILabel>().text = ""+winningSlot.quantity+" 钞票";
@@ -546,12 +545,12 @@ public static class cWheel {
 	// helper functions
 	private static void Activate(GameObject dlgItem) {
 		
-		NGUITools.SetActive((GameObject) dlgItem, true);
+		NGUITools.SetActive(dlgItem, true);
 		dialogDeactivation.Add(dlgItem);
 	}
 	
 	private static void ActivateWithTween(GameObject dlgItem) {
-		NGUITools.SetActive((GameObject) dlgItem, true);
+		NGUITools.SetActive(dlgItem, true);
 		dialogDeactivation.Add(dlgItem);
 	}
 	/// <summary>

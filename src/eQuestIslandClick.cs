@@ -50,7 +50,7 @@ public class eQuestIslandClick : MonoBehaviour
                  // Shield needs the cannon card revealed; dozer needs shield, tornado needs dozer.
                  if(!cData.isCardRevealed(gSimulation.cannonTier))
                  {
-                     cQuest.showISlandLockedDialog();
+                     cQuest.showIslandLockedDialog();
                      gameObject.GetComponent<BoxCollider>().enabled = true;
                      return;
                  }
@@ -62,7 +62,7 @@ public class eQuestIslandClick : MonoBehaviour
             case "island_dozer":
                  if(!cData.isCardRevealed(gSimulation.shieldTier))
                  {
-                     cQuest.showISlandLockedDialog();
+                     cQuest.showIslandLockedDialog();
                      gameObject.GetComponent<BoxCollider>().enabled = true;
                      return;
                  }
@@ -74,7 +74,7 @@ public class eQuestIslandClick : MonoBehaviour
             case "island_tornado":
                  if(!cData.isCardRevealed(gSimulation.dozerTier))
                  {
-                     cQuest.showISlandLockedDialog();
+                     cQuest.showIslandLockedDialog();
                      gameObject.GetComponent<BoxCollider>().enabled = true;
                      return;
                  }

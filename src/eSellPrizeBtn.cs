@@ -87,6 +87,6 @@ public class eSellPrizeBtn : MonoBehaviour
     public static IEnumerator RefreshLables()
     {
         yield return new WaitForSeconds(0.35f);
-        cPrizeCabinet.RefreshCountLables();
+        cPrizeCabinet.RefreshCountLabels();
     }
 }
