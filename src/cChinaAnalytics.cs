@@ -61,18 +61,18 @@ public static class cChinaAnalytics {
 			while (enumerator.MoveNext())
 			{
 				KeyValuePair<string, string> current = enumerator.Current;
-				using (AndroidJavaObject androidJavaObject = new AndroidJavaObject("java.lang.String", new object[]
+				using (AndroidJavaObject javaKey = new AndroidJavaObject("java.lang.String", new object[]
 					{
 						current.Key
 					}))
 				{
-					using (AndroidJavaObject androidJavaObject2 = new AndroidJavaObject("java.lang.String", new object[]
+					using (AndroidJavaObject javaValue = new AndroidJavaObject("java.lang.String", new object[]
 					{
 						current.Value
 					}))
 					{
-						array[0] = androidJavaObject;
-						array[1] = androidJavaObject2;
+						array[0] = javaKey;
+						array[1] = javaValue;
 						// The put call must run inside both using blocks, because the key and
 						// value Java strings are disposed as soon as they close.
 						AndroidJNI.CallObjectMethod(javaObject.GetRawObject(), methodID, AndroidJNIHelper.CreateJNIArgArray(array));

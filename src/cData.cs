@@ -63,7 +63,7 @@ public static class cData
 	{
 		// Level 300 is the cap, and it also keeps levels[level + 1] from being read past the last
 		// entry.
-		if (gPlayer.data.level == 300) return false;
+		if (gPlayer.data.level == gConstants.kSizeMaxLevel) return false;
 		float xp = gEconomy.levels[gPlayer.data.level + 1].exp;
 		if(gPlayer.data.xp > xp)
 		{
@@ -79,12 +79,12 @@ public static class cData
 	/// </summary>
 	public static float GetXPProgress()
 	{
-		if(gPlayer.data.level == 300)
+		if(gPlayer.data.level == gConstants.kSizeMaxLevel)
 			return 1f;
 		float minXP = gEconomy.levels[gPlayer.data.level].exp;
 		float maxXP;
 		// Always true here, because level 300 has already returned, so the else branch never runs.
-		if(gPlayer.data.level != 300)
+		if(gPlayer.data.level != gConstants.kSizeMaxLevel)
 			maxXP = gEconomy.levels[gPlayer.data.level + 1].exp;
 		else
 			maxXP = gPlayer.data.xp + (gEconomy.levels[gPlayer.data.level].exp - gEconomy.levels[gPlayer.data.level - 1].exp);
@@ -94,36 +94,37 @@ public static class cData
 	}
 
 	/// <summary>
-	/// Spends one limiter charge and starts the waiting phase (mode 2) from now.
+	/// Spends one limiter charge and starts the waiting phase from now.
 	/// </summary>
 	public static void DecLimiter()
 	{
-		gSimulation.limiterMode = 2;
+		gSimulation.limiterMode = gConstants.kLimiterModeWaiting;
 		gSimulation.limiterWaitingStartStamp = Time.time;
 		gSimulation.limiterCount--;
 	}
 
 	/// <summary>
-	/// Mode 2 waits limiterWaitTime, then mode 3 adds one charge per limiterFillInterval until the
-	/// count reaches 5 and mode 1 is set. Returns true on each refill.
+	/// The waiting mode lasts limiterWaitTime, then the filling mode adds one charge per
+	/// limiterFillInterval until the count reaches 5 and the idle mode is set. Returns true on each
+	/// refill.
 	/// </summary>
 	public static bool UpdateLimiter()
 	{
 		bool ret = false;
-		if(gSimulation.limiterMode == 2)
+		if(gSimulation.limiterMode == gConstants.kLimiterModeWaiting)
 		{
 			float stamp = Time.time;
 			float dif = stamp - gSimulation.limiterWaitingStartStamp;
 			if(dif > gSimulation.limiterWaitTime)
 			{
-				gSimulation.limiterMode = 3;
+				gSimulation.limiterMode = gConstants.kLimiterModeFilling;
 			}
 		}
-		else if(gSimulation.limiterMode == 3)
+		else if(gSimulation.limiterMode == gConstants.kLimiterModeFilling)
 		{		
 			float stamp = Time.time;
-			// The first refill in mode 3 is measured from the previous fill stamp, not from the
-			// end of the wait, so it can come right away.
+			// The first refill in the filling mode is measured from the previous fill stamp, not from
+			// the end of the wait, so it can come right away.
 			float dif = stamp - gSimulation.limiterLastFillStamp;
 			if(dif > gSimulation.limiterFillInterval)
 			{
@@ -133,7 +134,7 @@ public static class cData
 				// The exact check for 5 assumes the count never starts above 5 when refilling.
 				if(gSimulation.limiterCount == 5)
 				{
-					gSimulation.limiterMode = 1;
+					gSimulation.limiterMode = gConstants.kLimiterModeIdle;
 				}
 			}
 		}
@@ -168,7 +169,7 @@ public static class cData
 	/// </summary>
 	public static int GetCoinsForBonusCoin()
 	{
-		string key =  2 + "_" + gPlayer.data.levelBonusCoin;
+		string key = gConstants.kCoinTypeBonus + "_" + gPlayer.data.levelBonusCoin;
 		int coins = (int)gEconomy.upgradesSpecial[key].value1;
 		return coins;
 	}
@@ -180,14 +181,14 @@ public static class cData
 
 	public static int GetXPForXPCoin()
 	{
-		string key =  3 + "_" + gPlayer.data.levelXPCoin;
+		string key = gConstants.kCoinTypeXP + "_" + gPlayer.data.levelXPCoin;
 		int xp = (int)gEconomy.upgradesSpecial[key].value1;
 		return xp;
 	}
 
 	public static float GetKarmaForKarmaCoin()
 	{
-		string key =  5 + "_" + gPlayer.data.levelKarmaCoin;
+		string key = gConstants.kCoinTypeKarma + "_" + gPlayer.data.levelKarmaCoin;
 		// The stored value is scaled by 100, so 0.25 becomes 25 karma.
 		float karma = gEconomy.upgradesSpecial[key].value1 * 100f;
 		return karma;
@@ -195,28 +196,28 @@ public static class cData
 
 	public static int GetDollarsForPremiumCoin()
 	{
-		string key =  10 + "_" + gPlayer.data.levelPremiumCoin;
+		string key = gConstants.kCoinTypePremium + "_" + gPlayer.data.levelPremiumCoin;
 		int dollars = (int)gEconomy.upgradesSpecial[key].value1;
 		return dollars;
 	}
 	
 	public static int GetCoinsForBlitzCoin()
 	{
-		string key = 6 + "_" + gPlayer.data.levelCoinBlitz;
+		string key = gConstants.kCoinTypeBlitz + "_" + gPlayer.data.levelCoinBlitz;
 		int coins = (int)gEconomy.upgradesSpecial[key].value1;
 		return coins;
 	}
 	
 	public static float GetTimeForPortalCoin()
 	{
-		string key = 8 + "_" + gPlayer.data.levelSidePortalCoin;
+		string key = gConstants.kCoinTypeSidePortal + "_" + gPlayer.data.levelSidePortalCoin;
 		float time = gEconomy.upgradesSpecial[key].value1;
 		return time;
 	}
 	
 	public static int GetCoinsForMagnetCoin()
 	{
-		string key =  4 + "_" + gPlayer.data.levelMagnetCoin;
+		string key = gConstants.kCoinTypeMagnet + "_" + gPlayer.data.levelMagnetCoin;
 		int coins = (int)gEconomy.upgradesSpecial[key].value1;
 		return coins;
 	}
@@ -247,12 +248,12 @@ public static class cData
 	/// </summary>
 	public static float GetQuakeDuration()
 	{
-		string key =  2 + "_" + gPlayer.data.levelPowerupCoinQuake;
+		string key = gConstants.kPowerUpCoinQuake + "_" + gPlayer.data.levelPowerupCoinQuake;
 		// A pending shield rumble forces the key "2_2" and uses up the flag, so the override
 		// applies to one call only.
 		if(cTable.isShieldRumble)
 		{
-			key = 2 + "_" + 2f;
+			key = gConstants.kPowerUpCoinQuake + "_" + gConstants.kShieldRumbleQuakeLevel;
 			cTable.isShieldRumble = false;
 		}
 		float timer = gEconomy.upgradesTable[key].value3;
@@ -270,7 +271,7 @@ public static class cData
 
 	public static float GetTimeForCoinShield()
 	{
-		string key =  1 + "_" + gPlayer.data.levelPowerupCoinCage;
+		string key = gConstants.kPowerUpCoinCage + "_" + gPlayer.data.levelPowerupCoinCage;
 		float timer = gEconomy.upgradesTable[key].value3;
 		if(gPlayer.data.karma >= gEconomy.generalSettings.maxKarma)
 		{
@@ -285,7 +286,7 @@ public static class cData
 
 	public static int GetBallsForCoinCannon()
 	{
-		string key =   4 + "_" + gPlayer.data.levelPowerupCoinCannon;
+		string key = gConstants.kPowerUpCoinCannon + "_" + gPlayer.data.levelPowerupCoinCannon;
 		int balls = (int)gEconomy.upgradesTable[key].value3;
 		if(gPlayer.data.karma >= gEconomy.generalSettings.maxKarma)
 		{
@@ -521,7 +522,7 @@ public static class cData
 	{
 		List<int> ret = new List<int>();
 		
-		string key = 9 + "_" + gPlayer.data.levelPrizeCoin;
+		string key = gConstants.kCoinTypePrize + "_" + gPlayer.data.levelPrizeCoin;
 		int prizeMaxRange = (int)gEconomy.upgradesSpecial[key].value1;
 		int prizeCount = (int)gEconomy.upgradesSpecial[key].value2;
 		for(int i = 0;i < prizeCount;++i)
@@ -535,7 +536,7 @@ public static class cData
 	{
 		List<int> ret = new List<int>();
 		
-		string key = 11 + "_" + gPlayer.data.levelJokerCoin;
+		string key = gConstants.kCoinTypeJoker + "_" + gPlayer.data.levelJokerCoin;
 		int maxQuality = (int)gEconomy.upgradesSpecial[key].value1;
 		int alternativeCount = 2;  //amount of additional alternative coins
 		List<int> alternativeCoins = new List<int>();  //alternative coins to select from as list
@@ -560,8 +561,8 @@ public static class cData
 		}
 
 		//Add compulsory coins
-		ret.Add(3);
-		ret.Add(3);
+		ret.Add(gConstants.kCoinTypeXP);
+		ret.Add(gConstants.kCoinTypeXP);
 		return ret;
 	}
 
@@ -578,7 +579,7 @@ public static class cData
 
 		Debug.Log("regen seconds = " + baseSecs);
 
-		string key =  1 + "_" + gPlayer.data.levelCoinRegenTime;
+		string key = gConstants.kUpgradeGeneralCoinRegenTime + "_" + gPlayer.data.levelCoinRegenTime;
 		int addSecs = (int)gEconomy.upgradesGeneral[key].value2;
 		// String concatenation joins the two numbers as text here, so 30 and 5 log as "305".
 		Debug.Log("regen seconds = " + baseSecs + addSecs);
@@ -593,7 +594,7 @@ public static class cData
 	{
 		int baseMax = (int)gEconomy.levels[gPlayer.data.level].coinRegenLimit;
 
-		string key =  2 + "_" + gPlayer.data.levelCoinRegenTotal;		
+		string key = gConstants.kUpgradeGeneralCoinRegenTotal + "_" + gPlayer.data.levelCoinRegenTotal;		
 		int addMax = (int)gEconomy.upgradesGeneral[key].value1;
 
 		return baseMax + addMax;
@@ -601,7 +602,7 @@ public static class cData
 
 	public static int GetXPToNextLevel()
 	{
-		if (gPlayer.data.level == 300) return 0;
+		if (gPlayer.data.level == gConstants.kSizeMaxLevel) return 0;
 		
 		return gEconomy.levels[gPlayer.data.level + 1].exp - gPlayer.data.xp;
 	}
@@ -623,8 +624,8 @@ public static class cData
 		if(gPlayer.data.inTutorialMode || gPlayer.dataExt.coinScore >= 2000000000)
 			return;
 		gPlayer.dataExt.coinScore += coinScore;
-		if(gPlayer.dataExt.achievements[0] == 0 && gPlayer.dataExt.coinScore >= 10000) //set collector's achievement
-			gPlayer.dataExt.achievements[0] = 1;
+		if(gPlayer.dataExt.achievements[gConstants.kCoinThrone] == gConstants.kAchievementLocked && gPlayer.dataExt.coinScore >= 10000) //set collector's achievement
+			gPlayer.dataExt.achievements[gConstants.kCoinThrone] = gConstants.kAchievementUnLocked;
 	}
 	public static int SubCoins(int coins)
 	{

@@ -44,7 +44,7 @@ public static class cSettingsLoader
         // [GSIMULATION] row, so the table values for these three never survive past this call.
         gSimulation.regenTimerLastUpdateStamp = Time.time;
         gSimulation.limiterCount = 5;
-        gSimulation.limiterMode = 1;
+        gSimulation.limiterMode = gConstants.kLimiterModeIdle;
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public static class cSettingsLoader
         gSimulation.regenTimer = cData.GetOnlineRegenRate();
         gSimulation.regenTimerLastUpdateStamp = Time.time;
         gSimulation.limiterCount = 5;
-        gSimulation.limiterMode = 1;
+        gSimulation.limiterMode = gConstants.kLimiterModeIdle;
     }
 
     /// <summary>
@@ -173,15 +173,15 @@ public static class cSettingsLoader
             bool firstLineSkipped = false;
 
             //read inner lines
-            string line2;
+            string rowLine;
             // The inner loop reads the same reader as the outer one. When it reaches end of input,
             // the outer loop's next ReadLine also gets null and the load ends.
-            while ((line2 = reader.ReadLine()) != null)
+            while ((rowLine = reader.ReadLine()) != null)
             {
-                string[] lineElements2 = line2.Split(new char[] { ',' });
+                string[] rowElements = rowLine.Split(new char[] { ',' });
 
                 // A section with no "[END]" line consumes the rest of the file as its own rows.
-                if (lineElements2[0] == "[END]")
+                if (rowElements[0] == "[END]")
                 {
                     break;
                 }
@@ -198,61 +198,61 @@ public static class cSettingsLoader
                 switch (lineType)
                 {
                     case "[GENERAL SETTINGS]":
-                        LoadGeneralSettings(lineElements2);
+                        LoadGeneralSettings(rowElements);
                         break;
 
                     case "[SPECIAL UPGRADES]":
-                        LoadSpecialUpgrades(lineElements2);
+                        LoadSpecialUpgrades(rowElements);
                         break;
 
                     case "[TABLE UPGRADES]":
-                        LoadTableUpgrades(lineElements2);
+                        LoadTableUpgrades(rowElements);
                         break;
 
                     case "[GENERAL UPGRADES]":
-                        LoadGeneralUpgrades(lineElements2);
+                        LoadGeneralUpgrades(rowElements);
                         break;
 
                     case "[RESEARCH SPEEDUPS]":
-                        LoadResearchSpeedups(lineElements2);
+                        LoadResearchSpeedups(rowElements);
                         break;
 
                     case "[PRIZE SETS]":
-                        LoadPrizeSets(lineElements2);
+                        LoadPrizeSets(rowElements);
                         break;
 
                     case "[PRODUCTS]":
-                        LoadProducts(lineElements2);
+                        LoadProducts(rowElements);
                         break;
 
                     case "[REWARD GENERAL]":
-                        LoadRewardSettings(lineElements2);
+                        LoadRewardSettings(rowElements);
                         break;
 
                     case "[REWARD DETAILS]":
-                        LoadRewards(lineElements2);
+                        LoadRewards(rowElements);
                         break;
 
                     case "[WHEEL GENERAL]":
-                        LoadWheelSettings(lineElements2);
+                        LoadWheelSettings(rowElements);
                         break;
 
                     case "[WHEEL GRAND]":
-                        LoadStandardWheelSlots(lineElements2);
+                        LoadStandardWheelSlots(rowElements);
                         break;
 
                     case "[WHEEL MEGA]":
-                        LoadMegaWheelSlots(lineElements2);
+                        LoadMegaWheelSlots(rowElements);
                         break;
 
                     case "[LEVELS]":
-                        LoadLevels(lineElements2);
+                        LoadLevels(rowElements);
                         break;
                     case "[QUEST CARDS]":
-                        LoadQuestCards(lineElements2);
+                        LoadQuestCards(rowElements);
                         break;
                     case "[GSIMULATION]":
-                        LoadSimulation(lineElements2);
+                        LoadSimulation(rowElements);
                         break;
                     default:
                         break;

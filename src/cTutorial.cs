@@ -321,7 +321,7 @@ public static class cTutorial {
     
     // Progress as a fraction of the whole tutorial. For example, tutorialId 5 with MAX_TUTORIAL_ID
     // 10 gives a fill of 0.5.
-    refs.skipBarFill.GetComponent<UIFilledSprite>().fillAmount = (float)gPlayer.data.tutorialId / (float)cTutorialDefs.MAX_TUTORIAL_ID;
+    refs.skipBarFill.GetComponent<UIFilledSprite>().fillAmount = (float)gPlayer.data.tutorialId / cTutorialDefs.MAX_TUTORIAL_ID;
 
     if (def.allowKarma) {
       // Adds only the missing amount, so karma ends at exactly maxKarma. For example, karma 30
