@@ -4,27 +4,27 @@ public class eCoinLand : MonoBehaviour
 {
     void OnCollisionEnter(Collision collision)
     {
-        pCoinState testPs = gameObject.GetComponent<pCoinState>();
-        if (testPs == null || !testPs.canPlaySound)
+        pCoinState coinState = gameObject.GetComponent<pCoinState>();
+        if (coinState == null || !coinState.canPlaySound)
             return;
         bool playDropLong = false;
         if (collision.contacts[0].point.y > 0f)
             playDropLong = true;
-        if (playDropLong && !testPs.playLongDropSound)
+        if (playDropLong && !coinState.playLongDropSound)
         {
             cAudio.PlaySound(cAudio.Sound.preDrop);
-            testPs.playLongDropSound = true;
+            coinState.playLongDropSound = true;
         }
-        else if (!playDropLong && testPs.playLongDropSound)
+        else if (!playDropLong && coinState.playLongDropSound)
         {
             cAudio.PlaySound(cAudio.Sound.coinDropLong);
-            testPs.canPlaySound = false;
+            coinState.canPlaySound = false;
             Destroy(gameObject.GetComponent<eCoinLand>());
         }
         else if(!playDropLong)
         {
             cAudio.PlaySound(cAudio.Sound.coinDropShort);
-            testPs.canPlaySound = false;
+            coinState.canPlaySound = false;
             Destroy(gameObject.GetComponent<eCoinLand>());
         }
     }

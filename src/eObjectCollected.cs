@@ -18,7 +18,7 @@ public class eObjectCollected : MonoBehaviour
 	/// Icon, text and camera tables are indexed by slot: ten coin slots, five karma slots, four
 	/// special slots. Their lengths must match the loop bounds in IsPrizeNeeded.
 	/// </summary>
-	string[] recipecomlpeteCoins = {"img_icon_coin_1","img_icon_coin_2","img_icon_coin_3","img_icon_coin_4","img_icon_coin_5","img_icon_coin_6","img_icon_coin_7","img_icon_coin_8","img_icon_coin_9","img_icon_coin_10"};
+	string[] recipecompleteCoins = {"img_icon_coin_1","img_icon_coin_2","img_icon_coin_3","img_icon_coin_4","img_icon_coin_5","img_icon_coin_6","img_icon_coin_7","img_icon_coin_8","img_icon_coin_9","img_icon_coin_10"};
 	string[] recipecompleteKarmaCoins = {"img_icon_karma_1","img_icon_karma_2","img_icon_karma_3","img_icon_karma_4","img_icon_karma_5"};
 	string[] recipecompleteSpecialCoins = {"img_icon_special_1","img_icon_special_2","img_icon_special_3","img_icon_special_4"};
 	/// <summary>
@@ -36,7 +36,7 @@ public class eObjectCollected : MonoBehaviour
 	{
 		// Requires an active object named InactiveReferences in the scene. Without it, Find
 		// returns null and this line throws.
-		inactiveRefs = GameObject.Find("InactiveReferences").GetComponent<pInactiveReferences>() as pInactiveReferences;
+		inactiveRefs = GameObject.Find("InactiveReferences").GetComponent<pInactiveReferences>();
 	}
 	
 	//=============================
@@ -91,7 +91,7 @@ public class eObjectCollected : MonoBehaviour
 		{
 			// Prizes take their own path and return early, so they skip the special-coin count and
 			// the dialog check at the end of this method.
-			pOriginalPrizeState prize = other.gameObject.GetComponent<pOriginalPrizeState>() as pOriginalPrizeState;
+			pOriginalPrizeState prize = other.gameObject.GetComponent<pOriginalPrizeState>();
 						
 			//figure out if we should collect or throw this away
 			if(prize.ignoreTrigger)
@@ -124,12 +124,12 @@ public class eObjectCollected : MonoBehaviour
 			//kill the collected prize
 			Destroy(other.gameObject);
 			
-			// Unlocks achievement 1 once the three prize10 totals reach 10 combined. The flag
-			// ensures this runs only once.
-			if(gPlayer.dataExt.achievements[1]==0 && gPlayer.data.prize10[0].totalCount + gPlayer.data.prize10[1].totalCount + gPlayer.data.prize10[2].totalCount >= 10)
+			// Unlocks the Prize Noble achievement once the three prize10 totals reach 10 combined.
+			// The flag ensures this runs only once.
+			if(gPlayer.dataExt.achievements[gConstants.kPrizeNoble]==gConstants.kAchievementLocked && gPlayer.data.prize10[0].totalCount + gPlayer.data.prize10[1].totalCount + gPlayer.data.prize10[2].totalCount >= 10)
 			{
 				Debug.Log("prize noble achievement is unLocked.....");
-				gPlayer.dataExt.achievements[1] = 1;
+				gPlayer.dataExt.achievements[gConstants.kPrizeNoble] = gConstants.kAchievementUnLocked;
 			}
 			// Returning here skips the recipe dialog below for this collection. The dialog flag
 			// stays set and is shown on the next non-prize collection.
@@ -179,7 +179,7 @@ public class eObjectCollected : MonoBehaviour
 		int playerPrizeCount = 0;
 		int coinLevel = 0;
 		mRecipeCompleteDialogInfo recipeCompleteInfo = new mRecipeCompleteDialogInfo();
-		for (int i=0; i<10; ++i) 
+		for (int i=0; i<gConstants.kSizeCoinUpgrades; ++i) 
 		{
 			coinLevel = cCoinLab.GetLevelByCoinSlot (i);
 			// A slot at level 10 or more has nothing left to research, so it is skipped.
@@ -195,7 +195,7 @@ public class eObjectCollected : MonoBehaviour
 				// Plus one counts the prize being collected, which is not yet banked. For example,
 				// 2 stored plus this one makes 3, which meets a recipe needing 3.
 				playerPrizeCount = cData.GetUnconsumedPrizeCount (prize.id, prize.color)+1;
-				recipeCompleteInfo.coinIcon = recipecomlpeteCoins[i];
+				recipeCompleteInfo.coinIcon = recipecompleteCoins[i];
 				recipeCompleteInfo.coinText = recipecompleteCoinText[i];
 				recipeCompleteInfo.slot = i;
 				recipeCompleteInfo.cameraPosition = cameraPositionForSlots[i];
@@ -249,7 +249,7 @@ public class eObjectCollected : MonoBehaviour
 				}
 			}
 		}
-		for (int i=0; i<5; ++i) 
+		for (int i=0; i<gConstants.kSizeKarmaUpgrades; ++i) 
 		{
 			coinLevel = cCoinLab.GetLevelByKarmaSlot (i);
 			
@@ -314,7 +314,7 @@ public class eObjectCollected : MonoBehaviour
 			}
 		}
 		
-		for (int i=0; i<4; ++i) 
+		for (int i=0; i<gConstants.kSizeSpecialUpgrades; ++i) 
 		{
 			coinLevel = cCoinLab.GetLevelBySpecialSlot (i);
 			

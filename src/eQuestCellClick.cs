@@ -64,7 +64,7 @@ public class eQuestCellClick : MonoBehaviour
         {
             // Type 1 costs bonus coins and type 3 costs prizes; if short, the key dialog offers a
             // key. Type 2 costs bucks and shows the bucks dialog instead.
-            case 1:
+            case gConstants.kBonusCoinCell:
                  if(!cData.HasEnoughBonusCoins(cell.quantity))
                  {
                     showKeyDialog();
@@ -74,7 +74,7 @@ public class eQuestCellClick : MonoBehaviour
                     cQuestCard.RevealCell();
                  }
                  break;
-            case 2:
+            case gConstants.kBucksCell:
                  if(!cData.HasEnoughPartyBucks(cell.quantity))
                  {
                     NGUITools.SetActive(dlgRefs.blocker, true);
@@ -86,7 +86,7 @@ public class eQuestCellClick : MonoBehaviour
                     cQuestCard.RevealCell();
                  }
                  break;
-            case 3:
+            case gConstants.kPrizeCell:
                  if(!cData.HasEnoughPrizes(cell.prizeId, cell.prizeColor, cell.quantity))
                  {
                     showKeyDialog();
@@ -108,7 +108,7 @@ public class eQuestCellClick : MonoBehaviour
         NGUITools.SetActive(dlgRefs.blocker, true);
         NGUITools.SetActive(dlgRefs.keyDialog, true);
 
-        if(cell.type == 1)
+        if(cell.type == gConstants.kBonusCoinCell)
         {
             NGUITools.SetActive(dlgRefs.titleBonus, true);
             NGUITools.SetActive(dlgRefs.titlePrize, false);

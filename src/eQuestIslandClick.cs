@@ -42,7 +42,7 @@ public class eQuestIslandClick : MonoBehaviour
                 gameObject.GetComponent<BoxCollider>().enabled = true;
                 break;
             case "island_cannon":
-                gSimulation.currentQuestIsland = 4;
+                gSimulation.currentQuestIsland = gConstants.kPowerUpCoinCannon;
                 gSimulation.currentTier = gSimulation.cannonTier;
                 LoadCard("Cannon");
                 break;
@@ -55,7 +55,7 @@ public class eQuestIslandClick : MonoBehaviour
                      return;
                  }
 
-                 gSimulation.currentQuestIsland = 1;
+                 gSimulation.currentQuestIsland = gConstants.kPowerUpCoinCage;
                  gSimulation.currentTier = gSimulation.shieldTier;
                  LoadCard("Shield");
                  break;
@@ -67,7 +67,7 @@ public class eQuestIslandClick : MonoBehaviour
                      return;
                  }
 
-                gSimulation.currentQuestIsland = 3;
+                gSimulation.currentQuestIsland = gConstants.kPowerUpMegaDozer;
                 gSimulation.currentTier = gSimulation.dozerTier;
                 LoadCard("Dozer");
                 break;
@@ -79,13 +79,13 @@ public class eQuestIslandClick : MonoBehaviour
                      return;
                  }
 
-                gSimulation.currentQuestIsland = 5;
+                gSimulation.currentQuestIsland = gConstants.kPowerUpTornado;
                 gSimulation.currentTier = gSimulation.tornadoTier;
                 LoadCard("Tornado");
                 break;
             // Unknown names pick the cannon values but load no card.
             default:
-                gSimulation.currentQuestIsland = 4;
+                gSimulation.currentQuestIsland = gConstants.kPowerUpCoinCannon;
                 gSimulation.currentTier = gSimulation.cannonTier;
                 break;
         }

@@ -44,7 +44,7 @@ public class eSellPrizeBtn : MonoBehaviour
         FloatCoinsAndBucks();
         cPrizeCabinet.SellPrize(prizeId, colorId);
         // Runs on refs, not on this button, so the coroutine still runs if the button is disabled.
-        refs.StartCoroutine(RefreshLables());
+        refs.StartCoroutine(RefreshLabels());
     }
 
     void FloatCoinsAndBucks()
@@ -84,7 +84,7 @@ public class eSellPrizeBtn : MonoBehaviour
     /// <summary>
     /// Waits 0.35 s, partway through the 0.75 s float, before redrawing the counts.
     /// </summary>
-    public static IEnumerator RefreshLables()
+    public static IEnumerator RefreshLabels()
     {
         yield return new WaitForSeconds(0.35f);
         cPrizeCabinet.RefreshCountLabels();

@@ -13,7 +13,7 @@ public class eSpinnerSwiped : MonoBehaviour
 	void OnEnable()
 	{
 		// Read once on enable; if the wheel moves later, quadrants go stale.
-		spinnerPos = (Vector2)gameObject.transform.position;
+		spinnerPos = gameObject.transform.position;
 	}
 		
 	/// <summary>
@@ -26,7 +26,7 @@ public class eSpinnerSwiped : MonoBehaviour
 			return;
 		}
 		
-		touchPos = (Vector2)UICamera.lastHit.point;
+		touchPos = UICamera.lastHit.point;
 		
 		bool quadOne = false;
 		bool quadTwo = false;

@@ -13,8 +13,8 @@ public class eStatsDialogOk : MonoBehaviour
 	private void OnClick()
 	{
 		// Looks up the object by name on every tap. It must exist in the scene, or this throws.
-		pUIOptionReferences optionRefs = GameObject.Find ("UIOptionReferences").GetComponent<pUIOptionReferences>() as pUIOptionReferences;
+		pUIOptionReferences optionRefs = GameObject.Find ("UIOptionReferences").GetComponent<pUIOptionReferences>();
 		NGUITools.SetActive(optionRefs.dialogGroup, false);
-		NGUITools.SetActive(optionRefs.dialogBlocker, false);;
+		NGUITools.SetActive(optionRefs.dialogBlocker, false);
 	}
 }
