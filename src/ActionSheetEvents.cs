@@ -5,8 +5,6 @@ using UnityEngine;
 /// </summary>
 public class ActionSheetEvents : MonoBehaviour {
 
-	public ActionSheetEvents () {}
-
 	public void OpenWallOne(string offerId){
 		Debug.Log ("open wall one with offerID " + offerId);
 	}

@@ -22,15 +22,14 @@ public class AnimateFOV : MonoBehaviour
 	/// </summary>
 	public void ZoomIn()
 	{
-		float rot = 0;
-	   	rot = -1.0f * speed * Time.deltaTime;
+		float delta = -1.0f * speed * Time.deltaTime;
 		
-		if(cam.fov + rot < targetFOV)
+		if(cam.fov + delta < targetFOV)
 		{
 			cam.fov = targetFOV;
 		}
 		else
-			cam.fov += (rot);
+			cam.fov += (delta);
 		
 	}
 	
@@ -39,15 +38,14 @@ public class AnimateFOV : MonoBehaviour
 	/// </summary>
 	public void ZoomOut()
 	{
-		float rot = 0;
-	   	rot = speed * Time.deltaTime;
+		float delta = speed * Time.deltaTime;
 		
-		if(cam.fov + rot > defaultFOV)
+		if(cam.fov + delta > defaultFOV)
 		{
 			cam.fov = defaultFOV;
 		}
 		else
-			cam.fov += (rot);
+			cam.fov += (delta);
 		
 	}
 	

@@ -13,14 +13,11 @@ public class CoinFloatAway : MonoBehaviour
 		GetComponent<Rigidbody>().isKinematic = true;
 		GetComponent<MeshCollider>().enabled = false;
 		
-		Quaternion myRot = Quaternion.Euler(0f, 0f, 0f);
-		Vector3 myPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-		
-		GameObject collectFx = (GameObject)Instantiate(cSpawner.coinRefData.pfx_prizeCollect, myPos, myRot);
+		GameObject collectFx = (GameObject)Instantiate(cSpawner.coinRefData.pfx_prizeCollect, transform.position, Quaternion.Euler(0f, 0f, 0f));
 		collectFx.transform.parent = transform;
 		
 		transform.rotation = Quaternion.Euler(90f, 0f, 0f);
-		((Transform)transform.GetChild(0)).transform.rotation = Quaternion.identity;
+		transform.GetChild(0).rotation = Quaternion.identity;
 		
 		// Coins on the right drift left, keeping them over the table.
 		if(transform.position.x > 0) 

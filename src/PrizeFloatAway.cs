@@ -11,10 +11,7 @@ public class PrizeFloatAway : MonoBehaviour
 		GetComponent<Rigidbody>().isKinematic = true;
 		GetComponent<MeshCollider>().enabled = false;
 		
-		Quaternion myRot = Quaternion.Euler(0f, 0f, 0f);
-		Vector3 myPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-		
-		GameObject collectFx = (GameObject)Instantiate(cSpawner.coinRefData.pfx_prizeCollect, myPos, myRot);
+		GameObject collectFx = (GameObject)Instantiate(cSpawner.coinRefData.pfx_prizeCollect, transform.position, Quaternion.Euler(0f, 0f, 0f));
 		collectFx.transform.parent = transform;
 		
 		// Needs pOriginalPrizeState on this object, or this line throws.

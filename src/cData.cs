@@ -778,7 +778,7 @@ public static class cData
 
 	public static bool IsLoginDialogCanceled()
 	{
-		if(gPlayer.dataExt.loginDailogCanceled == 1)
+		if(gPlayer.dataExt.loginDialogCanceled == 1)
 		{
 			return true;
 		}
@@ -787,12 +787,12 @@ public static class cData
 
 	public static void CancelLoginDialog()
 	{
-		gPlayer.dataExt.loginDailogCanceled = 1;
+		gPlayer.dataExt.loginDialogCanceled = 1;
 	}
 
 	public static void LoginDialogShown()
 	{
-		gPlayer.dataExt.loginDailogShownTime = (float)cNotifications.ConvertToUnixTimestamp(DateTime.UtcNow);
+		gPlayer.dataExt.loginDialogShownTime = (float)cNotifications.ConvertToUnixTimestamp(DateTime.UtcNow);
 	}
 
 	/// <summary>
@@ -801,6 +801,6 @@ public static class cData
 	/// </summary>
 	public static float LoginDialogShownStamp()
 	{
-		return (float)(cNotifications.ConvertToUnixTimestamp(DateTime.UtcNow) - gPlayer.dataExt.loginDailogShownTime);
+		return (float)(cNotifications.ConvertToUnixTimestamp(DateTime.UtcNow) - gPlayer.dataExt.loginDialogShownTime);
 	}
 }

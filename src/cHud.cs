@@ -161,7 +161,7 @@ public static class cHud
         }
 
         // Uses the local device clock, so the weekend check follows the player's time zone.
-        // ShowMegaSpin further down can override this choice based on isMegeWheelTime.
+        // ShowMegaSpin further down can override this choice based on isMegaWheelTime.
         if (DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday)
         {
             Debug.Log("btn mega spin");
@@ -266,7 +266,7 @@ public static class cHud
 
         UpdatePotionCount();
 
-        if(gSimulation.isMegeWheelTime)
+        if(gSimulation.isMegaWheelTime)
         {
             ShowMegaSpin(true);
         }

@@ -100,7 +100,7 @@ public class cInput : MonoBehaviour
                         pCoinState state = coin.GetComponent<pCoinState>();
 
                         state.canPlaySound = true;
-                        coin.rigidbody.velocity = (new Vector3(0, gSimulation.dropVelcotityY, 0));
+                        coin.rigidbody.velocity = (new Vector3(0, gSimulation.dropVelocityY, 0));
                         cSpawner.RegisterSpawn(coinPrefab, coin);
                         cBanker.DropCoin();
                         // Time of the last drop, recorded for both player and automated drops.
@@ -121,7 +121,7 @@ public class cInput : MonoBehaviour
     {
         Quaternion rot = Quaternion.Euler(0, 22.5f, 0);
         GameObject coin = (GameObject)Instantiate(cHud.inactiveReferences.coinSmall, dropPoint, rot);
-        coin.rigidbody.velocity = (new Vector3(0, gSimulation.dropVelcotityY, 0));
+        coin.rigidbody.velocity = (new Vector3(0, gSimulation.dropVelocityY, 0));
         cSpawner.RegisterSpawn(cHud.inactiveReferences.coinSmall, coin);
         cBanker.DropCoin();
         cSpawner.lastDropStamp = Time.time;

@@ -307,7 +307,7 @@ public static class cSettingsLoader
         gSimulation.dropThumbOffset = toFloat(elements[34]);
         gSimulation.dropThumbOffsetY = toFloat(elements[35]);
         gSimulation.dropZAllowedOffset = toFloat(elements[36]);
-        gSimulation.dropVelcotityY = toFloat(elements[37]);
+        gSimulation.dropVelocityY = toFloat(elements[37]);
         gSimulation.edgeSpawnZ = toFloat(elements[38]);
         gSimulation.edgeSpawnMaxX = toFloat(elements[39]);
         gSimulation.edgeSpawnMinX = toFloat(elements[40]);
@@ -327,7 +327,7 @@ public static class cSettingsLoader
         gSimulation.incentiveCoins = toInt(elements[54]);
         gSimulation.regenCoins = toInt(elements[55]);
         gSimulation.xpAdjust1 = toFloat(elements[56]);
-        gSimulation.incentiveCointLimit = toInt(elements[57]);
+        gSimulation.incentiveCoinLimit = toInt(elements[57]);
         gSimulation.leaderboardTick = toFloat(elements[58]);
         gSimulation.currentQuestIsland = toInt(elements[59]);
         gSimulation.currentTier = toInt(elements[60]);

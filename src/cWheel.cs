@@ -104,10 +104,10 @@ public static class cWheel {
 			if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday 
 			|| System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday) {
 
-				if (gSimulation.isMegeWheelTime) {
+				if (gSimulation.isMegaWheelTime) {
 					
 				} else {
-					gSimulation.isMegeWheelTime = true;
+					gSimulation.isMegaWheelTime = true;
 				}
 				if (!megaWheelActive && cUI.activeId == cUI.UI.grandWheel) {
 					ShowMegaWheelDialog();

@@ -29,7 +29,7 @@ public class eHudDialogOk : MonoBehaviour {
             if (gSimulation.platform == gSimulation.Platform.Amazon)
                 storeUrl = gSimulation.amazonURL;
             else if (gSimulation.platform == gSimulation.Platform.Google)
-                storeUrl = gSimulation.goodleStoreURL;
+                storeUrl = gSimulation.googleStoreURL;
             else if (gSimulation.platform == gSimulation.Platform.Apple)
                 storeUrl = gSimulation.appStoreURL;
             cData.AddCoins(25);
@@ -46,7 +46,7 @@ public class eHudDialogOk : MonoBehaviour {
             if (gSimulation.platform == gSimulation.Platform.Amazon)
                 storeUrl = gSimulation.amazonURL;
             else if (gSimulation.platform == gSimulation.Platform.Google)
-                storeUrl = gSimulation.goodleStoreURL;
+                storeUrl = gSimulation.googleStoreURL;
             else if (gSimulation.platform == gSimulation.Platform.Apple)
                 storeUrl = gSimulation.appStoreURL;
             Application.OpenURL(storeUrl);

@@ -94,7 +94,7 @@ public class eTornado : MonoBehaviour {
 		this.xRange = tornado.xRange;
 		this.scale = tornado.sphereScale;
 		this.duration = tornado.duration;
-		this.height = tornado.shereHeight;
+		this.height = tornado.sphereHeight;
 		this.pushColliderPosition = tornado.pushColliderPosition;
 		this.pushColliderScale = tornado.pushColliderScale;
 		

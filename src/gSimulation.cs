@@ -19,7 +19,7 @@ public static class gSimulation
     // urls
     public static string helpURL            = "http://help.coinparty.example/";
     public static string checkVersionURL    = "http://www.google.com.pk/";
-    public static string goodleStoreURL     = "https://play.google.com/store/apps/details?id=com.velvomexstudios.coinparty.google";
+    public static string googleStoreURL     = "https://play.google.com/store/apps/details?id=com.velvomexstudios.coinparty.google";
     public static string amazonURL          = "http://www.amazon.com/gp/product/B00CEBKMN8";
     public static string appStoreURL        = "https://itunes.apple.com/app/coin-party/id586575092";
     public static string assetBundleURL_Live= "http://assets.coinparty.example/game_data/production/";
@@ -115,7 +115,7 @@ public static class gSimulation
     public static float     dropThumbOffset         = 0.3f;
     public static float     dropThumbOffsetY        = 1.0f;
     public static float     dropZAllowedOffset      = 2.0f;
-    public static float     dropVelcotityY          = -3.0f;
+    public static float     dropVelocityY          = -3.0f;
 
     public static bool      initComplete            = false;
 
@@ -164,7 +164,7 @@ public static class gSimulation
     public static int       regenCoins              = 0;
     public static bool      isZombiedlgShownOnTap   = false;
     public static float     xpAdjust1               = 2f;                   //Val Default 2 
-    public static int       incentiveCointLimit     = 350;                  //Default 350
+    public static int       incentiveCoinLimit     = 350;                  //Default 350
     public static bool      isScoreSubmitted        = false;
     public static float     leaderboardTick         = 60;
 
@@ -194,7 +194,7 @@ public static class gSimulation
     public static bool      mainSceneLoadedFirstTime= true;
     public static bool      isPermanentUIInstantiated=false;
     public static bool      mainSceneUnloaded       = false;
-    public static bool		isMegeWheelTime			= false;
+    public static bool		isMegaWheelTime			= false;
 
     /// <summary>
     /// Tutorial variables

@@ -17,7 +17,7 @@ public static class gTornadoSettings
         // grows unevenly, from 0 to 2.4.
         tornadoList[0].sphereScale = new Vector3(0.3f, 0.3f, 0.3f);
         tornadoList[0].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[0].shereHeight = -0.8f;
+        tornadoList[0].sphereHeight = -0.8f;
         tornadoList[0].duration = 3;
         tornadoList[0].xRange = 0f;
         tornadoList[0].destroytime = 4;
@@ -25,7 +25,7 @@ public static class gTornadoSettings
 
         tornadoList[1].sphereScale = new Vector3(0.4f, 0.4f, 0.4f);
         tornadoList[1].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[1].shereHeight = -0.8f;
+        tornadoList[1].sphereHeight = -0.8f;
         tornadoList[1].duration = 3;
         tornadoList[1].destroytime = 4;
         tornadoList[1].xRange = 0.2f;
@@ -33,7 +33,7 @@ public static class gTornadoSettings
 
         tornadoList[2].sphereScale = new Vector3(0.5f, 0.5f, 0.5f);
         tornadoList[2].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[2].shereHeight = -0.8f;
+        tornadoList[2].sphereHeight = -0.8f;
         tornadoList[2].duration = 3;
         tornadoList[2].destroytime = 4;
         tornadoList[2].xRange = 0.3f;
@@ -41,7 +41,7 @@ public static class gTornadoSettings
 
         tornadoList[3].sphereScale = new Vector3(0.6f, 0.6f, 0.6f);
         tornadoList[3].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[3].shereHeight = -0.8f;
+        tornadoList[3].sphereHeight = -0.8f;
         tornadoList[3].duration = 3;
         tornadoList[3].destroytime = 4;
         tornadoList[3].xRange = 0.4f;
@@ -49,7 +49,7 @@ public static class gTornadoSettings
 
         tornadoList[4].sphereScale = new Vector3(0.7f, 0.7f, 0.7f);
         tornadoList[4].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[4].shereHeight = -0.8f;
+        tornadoList[4].sphereHeight = -0.8f;
         tornadoList[4].duration = 3;
         tornadoList[4].destroytime = 4;
         tornadoList[4].xRange = 0.6f;
@@ -57,7 +57,7 @@ public static class gTornadoSettings
 
         tornadoList[5].sphereScale = new Vector3(0.8f, 0.8f, 0.8f);
         tornadoList[5].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[5].shereHeight = -0.8f;
+        tornadoList[5].sphereHeight = -0.8f;
         tornadoList[5].duration = 3;
         tornadoList[5].destroytime = 4;
         tornadoList[5].xRange = 0.8f;
@@ -65,7 +65,7 @@ public static class gTornadoSettings
 
         tornadoList[6].sphereScale = new Vector3(0.9f, 0.9f, 0.9f);
         tornadoList[6].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[6].shereHeight = -0.8f;
+        tornadoList[6].sphereHeight = -0.8f;
         tornadoList[6].duration = 3;
         tornadoList[6].destroytime = 4;
         tornadoList[6].xRange = 1.0f;
@@ -73,7 +73,7 @@ public static class gTornadoSettings
 
         tornadoList[7].sphereScale = new Vector3(1.0f, 1.0f, 1.0f);
         tornadoList[7].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[7].shereHeight = -0.8f;
+        tornadoList[7].sphereHeight = -0.8f;
         tornadoList[7].duration = 3;
         tornadoList[7].destroytime = 4;
         tornadoList[7].xRange = 1.2f;
@@ -81,7 +81,7 @@ public static class gTornadoSettings
 
         tornadoList[8].sphereScale = new Vector3(1.1f, 1.1f, 1.1f);
         tornadoList[8].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[8].shereHeight = -0.8f;
+        tornadoList[8].sphereHeight = -0.8f;
         tornadoList[8].duration = 3;
         tornadoList[8].destroytime = 4;
         tornadoList[8].xRange = 1.6f;
@@ -89,7 +89,7 @@ public static class gTornadoSettings
 
         tornadoList[9].sphereScale = new Vector3(1.2f, 1.2f, 1.2f);
         tornadoList[9].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[9].shereHeight = -0.8f;
+        tornadoList[9].sphereHeight = -0.8f;
         tornadoList[9].duration = 3;
         tornadoList[9].destroytime = 4;
         tornadoList[9].xRange = 2.0f;
@@ -97,7 +97,7 @@ public static class gTornadoSettings
 
         tornadoList[10].sphereScale = new Vector3(1.3f, 1.3f, 1.3f);
         tornadoList[10].pushColliderPosition = new Vector3(-2.8f, 5.0f, -2.0f);
-        tornadoList[10].shereHeight = -0.8f;
+        tornadoList[10].sphereHeight = -0.8f;
         tornadoList[10].duration = 3;
         tornadoList[10].destroytime = 4;
         tornadoList[10].xRange = 2.4f;
@@ -107,7 +107,7 @@ public static class gTornadoSettings
         // collider at (-2.8, 4.0, -2.2), and a thicker collider at 0.3.
         tornadoList[11].sphereScale = new Vector3(1.5f, 1.5f, 1.5f);
         tornadoList[11].pushColliderPosition = new Vector3(-2.8f, 4.0f, -2.2f);
-        tornadoList[11].shereHeight = -0.8f;
+        tornadoList[11].sphereHeight = -0.8f;
         tornadoList[11].duration = 3;
         tornadoList[11].destroytime = 4;
         tornadoList[11].xRange = 3.0f;

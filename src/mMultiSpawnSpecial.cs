@@ -17,34 +17,34 @@ public class mMultiSpawnSpecial
     /// </summary>
     public GameObject GetPrefab(int id)
     {
-        if (id == 1)
+        if (id == gConstants.kCoinTypeBasic)
             return prefabs.coinSmall;
 
-        if (id == 2)
+        if (id == gConstants.kCoinTypeBonus)
             return prefabs.coinTypeBonus;
 
-        if (id == 3)
+        if (id == gConstants.kCoinTypeXP)
             return prefabs.coinTypeXP;
 
-        if (id == 4)
+        if (id == gConstants.kCoinTypeMagnet)
             return prefabs.coinTypeMagnet;
 
-        if (id == 5)
+        if (id == gConstants.kCoinTypeKarma)
             return prefabs.coinTypeKarma;
 
-        if (id == 6)
+        if (id == gConstants.kCoinTypeBlitz)
             return prefabs.coinTypeBlitz;
 
-        if (id == 7)
+        if (id == gConstants.kCoinTypeComet)
             return prefabs.coinTypeComet;
 
-        if (id == 8)
+        if (id == gConstants.kCoinTypeSidePortal)
             return prefabs.coinTypeSidePortal;
 
-        if (id == 9)
+        if (id == gConstants.kCoinTypePrize)
             return prefabs.coinTypePrize;
 
-        if (id == 10)
+        if (id == gConstants.kCoinTypePremium)
             return prefabs.coinTypePremium;
 
         return prefabs.coinTypeJoker;

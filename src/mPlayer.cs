@@ -61,7 +61,7 @@ public class mPlayer
     /// coinUpgrades has 10 slots, matching kSizeCoinUpgrades; karmaUpgrades holds 4, although
     /// kSizeKarmaUpgrades is 5.
     /// </summary>
-    public mUpgradeSlot[]           coinUpgrades    = new mUpgradeSlot[10];
+    public mUpgradeSlot[]           coinUpgrades    = new mUpgradeSlot[gConstants.kSizeCoinUpgrades];
     public mUpgradeSlot[]           karmaUpgrades   = new mUpgradeSlot[4];
-    public mUpgradeSlot[]           specialUpgrades = new mUpgradeSlot[4];
+    public mUpgradeSlot[]           specialUpgrades = new mUpgradeSlot[gConstants.kSizeSpecialUpgrades];
 }

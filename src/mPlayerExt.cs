@@ -47,8 +47,8 @@ public class mPlayerExt
 	public int instantKarmaCount;
 	public cNotifications.NotificationInfo notificationInfo;
 	public float spawnCometCoin;
-	public float loginDailogShownTime;
-	public int loginDailogCanceled;
+	public float loginDialogShownTime;
+	public int loginDialogCanceled;
 	public int bonusCoins;
 	public string musicState = kMusicStateNotFound;
 	public string appReviewed = string.Empty;
@@ -121,7 +121,7 @@ public class mPlayerExt
 
 		// Reads levels[level + 1], so the level table must reach at least level + 1 for every
 		// level below 300.
-		if(gPlayer.data.level < 300)
+		if(gPlayer.data.level < gConstants.kSizeMaxLevel)
 		{
 			XPToNextLevel = LoadInt(kXPToNextLevel, 0);
 
@@ -251,9 +251,9 @@ public class mPlayerExt
 	
 		// The fallback is 25 hours before now, so a player with no record counts as last shown the
 		// dialog over a day ago.
-		float currTime = (float)(cNotifications.ConvertToUnixTimestamp(System.DateTime.UtcNow) - (3600 * 25));
-		loginDailogShownTime = LoadFloat (kLoginDlgShown, currTime);
-		loginDailogCanceled = LoadInt (kLoginDlgCanceled, 0);
+		float fallbackTime = (float)(cNotifications.ConvertToUnixTimestamp(System.DateTime.UtcNow) - (3600 * 25));
+		loginDialogShownTime = LoadFloat (kLoginDlgShown, fallbackTime);
+		loginDialogCanceled = LoadInt (kLoginDlgCanceled, 0);
 	
 		musicState = LoadString (kMusicState, kMusicStateNotFound);
 
@@ -269,14 +269,14 @@ public class mPlayerExt
 		SetString (kMusicState, musicState);
 		SetString (kAppReviewed, appReviewed);
 
-		SetFloat (kLoginDlgShown, loginDailogShownTime);
-		SetInt (kLoginDlgCanceled, loginDailogCanceled);
+		SetFloat (kLoginDlgShown, loginDialogShownTime);
+		SetInt (kLoginDlgCanceled, loginDialogCanceled);
 
 		SetInt (kCoinScore, coinScore);
 		SetInt (kInstantKarma, instantKarmaCount);
 
 		// At level 300 and above the last stored threshold is kept instead of being refreshed.
-		if (gPlayer.data.level < 300) {
+		if (gPlayer.data.level < gConstants.kSizeMaxLevel) {
 			XPToNextLevel = gEconomy.levels [gPlayer.data.level + 1].exp;
 		}
 
@@ -368,12 +368,11 @@ public class mPlayerExt
 		
 		}
 
-		XmlSerializer serializer1 = new XmlSerializer (typeof(mQuestCardState[]));
-		StringWriter writer1 = new StringWriter ();
-		serializer1.Serialize (writer1, questCards);
-		string val1 = writer1.ToString ();
+		XmlSerializer serializer = new XmlSerializer (typeof(mQuestCardState[]));
+		StringWriter writer = new StringWriter ();
+		serializer.Serialize (writer, questCards);
 
-		return val1;
+		return writer.ToString ();
 	}
 
 	/// <summary>
@@ -386,26 +385,24 @@ public class mPlayerExt
 			karmaUpgrades[i].researchStartTime = System.DateTime.Now;
 		}
 		
-		XmlSerializer serializer1 = new XmlSerializer (typeof(mUpgradeSlot[]));
-		StringWriter writer1 = new StringWriter ();
-		serializer1.Serialize (writer1, karmaUpgrades);
-		string val1 = writer1.ToString ();
+		XmlSerializer serializer = new XmlSerializer (typeof(mUpgradeSlot[]));
+		StringWriter writer = new StringWriter ();
+		serializer.Serialize (writer, karmaUpgrades);
 		
-		return val1;
+		return writer.ToString ();
 	}
 
 	private string InitializeAchievements ()
 	{
 		for (int i = 0; i < 100; i++) {
-			achievements[i] = 0;
+			achievements[i] = gConstants.kAchievementLocked;
 		}
 		
-		XmlSerializer serializer1 = new XmlSerializer (typeof(int[]));
-		StringWriter writer1 = new StringWriter ();
-		serializer1.Serialize (writer1, achievements);
-		string val1 = writer1.ToString ();
+		XmlSerializer serializer = new XmlSerializer (typeof(int[]));
+		StringWriter writer = new StringWriter ();
+		serializer.Serialize (writer, achievements);
 		
-		return val1;
+		return writer.ToString ();
 	}
 
 	// Fix Party Bucks and Even Prize Counts

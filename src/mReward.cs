@@ -1,5 +1,5 @@
 /// <summary>
-/// Declared as mReward here: a quantity paired with its probability.
+/// A quantity paired with its probability.
 /// </summary>
 public struct mReward
 {

@@ -10,7 +10,7 @@ public struct mTornado
 	public Vector3 pushColliderScale;
 	public float duration;
 	public float destroytime;
-	public float shereHeight;
+	public float sphereHeight;
 	public Vector3 pushColliderPosition;
 	public float xRange;
 }

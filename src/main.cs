@@ -24,11 +24,11 @@ public class main : MonoBehaviour {
 			// i=0 is labelled "PAYCODE_01", the same code mm maps to item1.
 			if(GUI.Button(new Rect(x, y, 200, 100), (i + 1).ToString("PAYCODE_00")))
 			{
-				mm scirptAction = gameObject.GetComponent<mm>();
-				if(scirptAction)
+				mm scriptAction = gameObject.GetComponent<mm>();
+				if(scriptAction)
 				{
 					// The cast works only while ItemId keeps item1..item17 in order starting at 0.
-					scirptAction.m_payCode = (mm.ItemId)i;
+					scriptAction.m_payCode = (mm.ItemId)i;
 					gameObject.SendMessage("mmHandle");
 				}
 			}
